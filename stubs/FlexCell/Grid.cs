@@ -181,9 +181,9 @@ namespace FlexCell
 		#region Selection
 		private void ClampActive()
 		{
-			activeRow = Math.Max(0, Math.Min(activeRow, rows.Count - 1));
+			activeRow = Math.Max(Math.Min(FixedRows, rows.Count - 1), Math.Min(activeRow, rows.Count - 1));
 			activeCol = Math.Max(0, Math.Min(activeCol, cols.Count - 1));
-			selRow = Math.Max(0, Math.Min(selRow, rows.Count - 1));
+			selRow = Math.Max(Math.Min(FixedRows, rows.Count - 1), Math.Min(selRow, rows.Count - 1));
 			selCol = Math.Max(0, Math.Min(selCol, cols.Count - 1));
 		}
 
@@ -200,6 +200,12 @@ namespace FlexCell
 		{
 			CheckCell(row, col);
 			if (row >= FixedRows && row < TopRow) TopRow = row;
+			else if (row >= TopRow && row < rows.Count - FrozenBottomRows)
+			{
+				ComputeLayout();
+				while (TopRow < row && rowY[row] + rowH[row] > frozenTop) { topRow = TopRow + 1; ComputeLayout(); }
+				Redraw();
+			}
 		}
 
 		[Browsable(false)] public int MouseRow { get; private set; }
@@ -210,7 +216,7 @@ namespace FlexCell
 		public int TopRow
 		{
 			get { return Math.Max(topRow, FixedRows); }
-			set { topRow = Math.Max(FixedRows, Math.Min(value, rows.Count - 1)); Redraw(); }
+			set { topRow = Math.Max(FixedRows, Math.Min(value, MaxTopRow())); Redraw(); }
 		}
 		#endregion
 
@@ -230,7 +236,7 @@ namespace FlexCell
 		private int defaultRowHeight = 20;
 		public int DefaultRowHeight { get { return defaultRowHeight; } set { defaultRowHeight = value; Redraw(); } }
 		private int fixedRows = 1;
-		public int FixedRows { get { return fixedRows; } set { fixedRows = Math.Max(0, value); Redraw(); } }
+		public int FixedRows { get { return fixedRows; } set { fixedRows = Math.Max(0, value); ClampActive(); Redraw(); } }
 		public int FrozenBottomRows { get; set; }
 
 		public new BorderStyleEnum BorderStyle { get; set; } = BorderStyleEnum.FixedSingle;
@@ -238,7 +244,7 @@ namespace FlexCell
 		public Color BackColor1 { get; set; } = Color.Empty;
 		public Color BackColor2 { get; set; } = Color.Empty;
 		public Color BackColorFixed { get; set; } = SystemColors.Control;
-		public Color BackColorFixedSel { get; set; } = SystemColors.ControlDark;
+		public Color BackColorFixedSel { get; set; } = Color.FromArgb(200, 200, 200);
 		public Color BackColorBkg { get; set; } = SystemColors.AppWorkspace;
 		public Color BackColorSel { get; set; } = Color.FromArgb(198, 214, 239);
 		public Color BackColorActiveCellSel { get; set; } = Color.White;
