@@ -244,7 +244,7 @@ namespace FlexCell
 		public Color BackColor1 { get; set; } = Color.Empty;
 		public Color BackColor2 { get; set; } = Color.Empty;
 		public Color BackColorFixed { get; set; } = SystemColors.Control;
-		public Color BackColorFixedSel { get; set; } = Color.FromArgb(200, 200, 200);
+		public Color BackColorFixedSel { get; set; } = Color.FromArgb(218, 218, 218);
 		public Color BackColorBkg { get; set; } = SystemColors.AppWorkspace;
 		public Color BackColorSel { get; set; } = Color.FromArgb(198, 214, 239);
 		public Color BackColorActiveCellSel { get; set; } = Color.White;
