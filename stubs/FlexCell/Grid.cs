@@ -108,7 +108,10 @@ namespace FlexCell
 		public Column Column(string colName) { return Column(ColumnIndex(colName)); }
 		public Row Row(int row) { CheckCell(row, 0); return new Row(this, row); }
 		public Range Range(int row1, int col1, int row2, int col2) { CheckCell(row1, col1); CheckCell(row2, col2); return new Range(this, row1, col1, row2, col2); }
-		public Range Selection => new Range(this, selRow, selCol, activeRow, activeCol);
+		public Range Selection
+		{
+			get { Rectangle sel = SelectionBounds(); return new Range(this, sel.Top, sel.Left, sel.Bottom - 1, sel.Right - 1); }
+		}
 		public Cell ActiveCell => new Cell(this, activeRow, activeCol);
 
 		private int ColumnIndex(string name)
@@ -187,7 +190,7 @@ namespace FlexCell
 			selCol = Math.Max(0, Math.Min(selCol, cols.Count - 1));
 		}
 
-		internal void SetActiveCell(int row, int col) { Select(row, col, row, col); }
+		internal void SetActiveCell(int row, int col) { if (row >= FixedRows && col >= 1) MoveTo(row, col); else Select(row, col, row, col); }
 
 		internal void Select(int row1, int col1, int row2, int col2)
 		{
@@ -210,7 +213,6 @@ namespace FlexCell
 
 		[Browsable(false)] public int MouseRow { get; private set; }
 		[Browsable(false)] public int MouseCol { get; private set; }
-		[Browsable(false)] public short SelectionStart { get; set; }
 
 		private int topRow = 1;
 		public int TopRow
@@ -317,9 +319,7 @@ namespace FlexCell
 			}
 		}
 
-		public void EndCurrentEdit() { }
 		public void RemoveSort() { }
-		public void AboutBox() { }
 		#endregion
 
 		#region Files and printing

@@ -169,19 +169,6 @@ namespace FlexCell
 			else { leftCol = 1 + position; Redraw(); }
 		}
 
-		protected override void OnMouseDown(MouseEventArgs e)
-		{
-			base.OnMouseDown(e);
-			Focus();
-			ScrollBarMouseDown(e.Location);
-		}
-
-		protected override void OnMouseUp(MouseEventArgs e)
-		{
-			base.OnMouseUp(e);
-			dragOffset = -1;
-		}
-
 		protected override void OnMouseWheel(MouseEventArgs e)
 		{
 			base.OnMouseWheel(e);
@@ -331,8 +318,9 @@ namespace FlexCell
 				if (args.Handled) return;
 			}
 			CellData data = GetData(row, col, false);
-			string text = data?.Text ?? "";
+			string text = row < FixedRows || col == 0 ? data?.Text ?? "" : DisplayText(row, col);
 			AlignmentEnum alignment = CellAlignment(row, col);
+			if (!isFixed && PaintCellType(g, row, col, bounds, ref text)) return;
 			Image image;
 			if (data != null && data.ImageKey.Length > 0 && Images.Images.TryGetValue(data.ImageKey, out image))
 				DrawImage(g, image, bounds, alignment);
@@ -359,7 +347,38 @@ namespace FlexCell
 				spills.Add(() => DrawText(g, text, font, fore, spill, AlignmentEnum.LeftCenter, false));
 				return;
 			}
+			if (CellType(row, col) == CellTypeEnum.HyperLink && font == defaultFont) font = new Font(font, font.Style | FontStyle.Underline);
+			if (CellType(row, col) == CellTypeEnum.HyperLink && (data == null || data.ForeColor.IsEmpty)) fore = Color.Blue;
 			DrawText(g, text, font, fore, bounds, alignment, data != null && data.WrapText);
+		}
+
+		/// <summary>The parts a cell type draws itself; true when nothing else is drawn. Buttons narrow the text's room.</summary>
+		private bool PaintCellType(Graphics g, int row, int col, Rectangle bounds, ref string text)
+		{
+			Rectangle button = new Rectangle(bounds.Right - 17, bounds.Top + 1, 16, bounds.Height - 3);
+			bool active = row == activeRow && col == activeCol;
+			switch (CellType(row, col))
+			{
+				case CellTypeEnum.CheckBox:
+					Rectangle box = new Rectangle(bounds.Left + (bounds.Width - 13) / 2, bounds.Top + (bounds.Height - 13) / 2, 13, 13);
+					ControlPaint.DrawCheckBox(g, box, ButtonState.Flat | (IsChecked(row, col) ? ButtonState.Checked : ButtonState.Normal));
+					return true;
+				case CellTypeEnum.Button:
+					ControlPaint.DrawButton(g, Rectangle.Inflate(new Rectangle(bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1), -1, -1), ButtonState.Normal);
+					DrawText(g, text, CellFont(row, col), SystemColors.ControlText, bounds, AlignmentEnum.CenterCenter, false);
+					return true;
+				case CellTypeEnum.EllipsisButton:
+					DrawText(g, text, CellFont(row, col), CellForeColor(row, col), new Rectangle(bounds.X, bounds.Y, bounds.Width - 17, bounds.Height), CellAlignment(row, col), false);
+					g.FillRectangle(SystemBrushes.Control, button);
+					ControlPaint.DrawButton(g, button, ButtonState.Normal);
+					DrawText(g, "...", defaultFont, SystemColors.ControlText, button, AlignmentEnum.CenterCenter, false);
+					return true;
+				case CellTypeEnum.ComboBox:
+				case CellTypeEnum.Calendar:
+					if (active && !IsLocked(row, col)) ControlPaint.DrawComboButton(g, button, ButtonState.Flat);
+					return false;
+			}
+			return false;
 		}
 
 		internal static bool IsNumber(string text)
@@ -529,12 +548,8 @@ namespace FlexCell
 		#endregion
 
 		#region Comments
-		protected override void OnMouseMove(MouseEventArgs e)
+		private void UpdateComment(int row, int col)
 		{
-			base.OnMouseMove(e);
-			if (dragOffset >= 0) { ScrollBarDrag(e.Location); return; }
-			int row, col;
-			if (HitTest(e.Location, out row, out col)) { MouseRow = row; MouseCol = col; }
 			string comment = row >= 0 && col >= 0 ? GetData(row, col, false)?.Comment ?? "" : "";
 			if (comment.Length > 0) ShowComment(comment, row, col);
 			else HideComment();

@@ -1,6 +1,9 @@
 // Stand-in for the FlexCell grid control that the demo forms use: its combo box, chart, page
 // setup, report titles and image list, with the members the forms set.
+using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -20,10 +23,20 @@ namespace FlexCell
 		public string DisplayMember { get; set; } = "";
 		public ToolStripDropDown ToolStripDropDown { get; set; }
 
+		/// <summary>The active cell's value; setting it writes the value there as the user's pick.</summary>
 		public object Value
 		{
 			get { return grid.ActiveCell.Text; }
-			set { grid.ActiveCell.Text = value == null ? "" : value.ToString(); }
+			set { grid.UserSetText(grid.ActiveCell.Row, grid.ActiveCell.Col, value == null ? "" : Convert.ToString(value, CultureInfo.CurrentCulture)); }
+		}
+
+		/// <summary>A pick from the list: the item's value (ValueMember when bound) goes into the cell.</summary>
+		internal void Pick(int row, int col, int index)
+		{
+			DataTable table = DataSource as DataTable;
+			string value = table != null && ValueMember.Length > 0
+				? Convert.ToString(table.Rows[index][ValueMember], CultureInfo.CurrentCulture) : Items[index];
+			grid.UserSetText(row, col, value);
 		}
 
 		public int FindItem(string text, int start, bool matchCase)

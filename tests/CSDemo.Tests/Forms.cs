@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using FlexCell;
@@ -8,10 +11,7 @@ namespace CSDemo.Tests
 	/// <summary>Reaches the forms' private parts the way their own handlers do.</summary>
 	internal static class Forms
 	{
-		public static Grid Grid(Form form, string name = "grid1")
-		{
-			return (Grid)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
-		}
+		public static Grid Grid(Form form, string name = "grid1") { return Field<Grid>(form, name); }
 
 		/// <summary>Shows the form (running its Load) and draws its grid the way the grid paints itself.</summary>
 		public static Bitmap Render(Form form, string name = "grid1")
@@ -38,9 +38,86 @@ namespace CSDemo.Tests
 
 		public static bool Is(Color c, int r, int g, int b) { return c.R == r && c.G == g && c.B == b; }
 
+		/// <summary>The centre of a cell of an unscrolled grid with a one-pixel border, hidden rows and columns skipped.</summary>
+		public static Point CellPoint(Grid grid, int row, int col, int fromRight = -1)
+		{
+			int x = 1, y = 1;
+			for (int c = 0; c < col; c++) if (grid.Column(c).Visible) x += grid.Column(c).Width;
+			for (int r = 0; r < row; r++) if (grid.Row(r).Visible) y += grid.Row(r).Height;
+			int width = grid.Column(col).Width;
+			return new Point(fromRight >= 0 ? x + width - fromRight : x + width / 2, y + grid.Row(row).Height / 2);
+		}
+
+		/// <summary>A left click as the mouse gives it: down, up, click.</summary>
+		public static void Click(Grid grid, int row, int col, int fromRight = -1)
+		{
+			Point p = CellPoint(grid, row, col, fromRight);
+			var e = new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0);
+			Call(grid, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, 0));
+			Call(grid, "OnMouseDown", e);
+			Call(grid, "OnMouseUp", e);
+			Call(grid, "OnClick", EventArgs.Empty);
+			Application.DoEvents();
+		}
+
+		/// <summary>The in-place editor the grid has open, if any.</summary>
+		public static TextBox Editor(Grid grid) { return grid.Controls.OfType<TextBox>().FirstOrDefault(); }
+
+		/// <summary>Types text: the first key reaches the grid, the rest its editor, each through KeyPress.</summary>
+		public static void Type(Grid grid, string text)
+		{
+			foreach (char ch in text)
+			{
+				TextBox editor = Editor(grid);
+				var e = new KeyPressEventArgs(ch);
+				Call((Control)editor ?? grid, "OnKeyPress", e);
+				if (editor != null && !e.Handled) editor.SelectedText = ch.ToString();
+			}
+		}
+
+		/// <summary>A key pressed in the editor when one is open, else on the grid.</summary>
+		public static void Key(Grid grid, Keys key)
+		{
+			Call((Control)Editor(grid) ?? grid, "OnKeyDown", new KeyEventArgs(key));
+			Application.DoEvents();
+		}
+
+		/// <summary>Runs the action, answering each message box it shows with the button of that text; returns their texts.</summary>
+		public static List<string> Answer(string button, Action action)
+		{
+			var texts = new List<string>();
+			var timer = new Timer { Interval = 30 };
+			var answered = new HashSet<Form>();
+			timer.Tick += (s, e) =>
+			{
+				foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+				{
+					Button answer = box.Controls.OfType<Button>().Where(b => b.Visible)
+						.OrderBy(b => b.Text.Replace("&", "") == button ? 0 : 1).FirstOrDefault();
+					if (answer == null || !answered.Add(box)) continue;
+					texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box) ?? box.Text);
+					answer.PerformClick();
+				}
+			};
+			timer.Start();
+			try { action(); }
+			finally { timer.Stop(); timer.Dispose(); }
+			return texts;
+		}
+
+		public static T Field<T>(object target, string name)
+		{
+			return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+		}
+
 		public static void Call(object target, string method, params object[] args)
 		{
-			target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
+			Type type = target.GetType();
+			MethodInfo info = null;
+			for (; info == null && type != null; type = type.BaseType)
+				info = type.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+					.FirstOrDefault(m => m.Name == method && m.GetParameters().Length == args.Length);
+			info.Invoke(target, args);
 		}
 	}
 }
