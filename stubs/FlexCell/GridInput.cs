@@ -203,6 +203,9 @@ namespace FlexCell
 			return base.IsInputKey(keyData);
 		}
 
+		/// <summary>Every character is the grid's to type, never a menu's mnemonic.</summary>
+		protected override bool IsInputChar(char charCode) { return true; }
+
 		protected override void OnKeyDown(KeyEventArgs e)
 		{
 			base.OnKeyDown(e);
