@@ -96,6 +96,7 @@ namespace FlexCell
 			text = text ?? "";
 			if (data.Text == text) return;
 			data.Text = text;
+			WriteBack(row, col, text);
 			CellChange?.Invoke(this, new CellChangeEventArgs(row, col));
 			Redraw();
 		}
@@ -202,7 +203,7 @@ namespace FlexCell
 		internal void EnsureVisible(int row, int col)
 		{
 			CheckCell(row, col);
-			if (row >= FixedRows && row < TopRow) TopRow = row;
+			if (row >= FixedRows && row < TopRow) { TopRow = row; return; }
 			else if (row >= TopRow && row < rows.Count - FrozenBottomRows)
 			{
 				ComputeLayout();
@@ -287,39 +288,13 @@ namespace FlexCell
 		public bool MultiSelect { get; set; } = true;
 		public SelectionModeEnum SelectionMode { get; set; }
 		public bool AllowUserSort { get; set; }
-		public bool AllowFilter { get; set; }
-		public bool AllowNew { get; set; }
+		private bool allowFilter, allowNew;
+		public bool AllowFilter { get { return allowFilter; } set { allowFilter = value; if (!value) ClearFilters(); Redraw(); } }
+		public bool AllowNew { get { return allowNew; } set { allowNew = value; if (dataSource is DataTable) Rebind(); } }
 		public ClipboardDataEnum AllowUserPaste { get; set; }
 		public ResizeEnum AllowUserResizing { get; set; }
 
-		[Browsable(false)] public CurrencyManager ListManager { get; private set; }
 
-		/// <summary>Binds a DataTable: grid column i shows table column i-1, one grid row per table row.</summary>
-		[Browsable(false)]
-		public object DataSource
-		{
-			get { return dataSource; }
-			set
-			{
-				dataSource = value;
-				DataTable table = value as DataTable;
-				if (table == null) return;
-				if (BindingContext == null) BindingContext = new BindingContext();
-				ListManager = (CurrencyManager)BindingContext[table];
-				Cols = table.Columns.Count + 1;
-				Rows = table.Rows.Count + 1;
-				for (int c = 0; c < table.Columns.Count; c++)
-				{
-					cols[c + 1].Name = table.Columns[c].ColumnName;
-					GetData(0, c + 1).Text = table.Columns[c].ColumnName;
-					for (int r = 0; r < table.Rows.Count; r++)
-						GetData(r + 1, c + 1).Text = Convert.ToString(table.Rows[r][c]);
-				}
-				Redraw();
-			}
-		}
-
-		public void RemoveSort() { }
 		#endregion
 
 		#region Files and printing

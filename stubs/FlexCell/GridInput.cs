@@ -15,6 +15,7 @@ namespace FlexCell
 		private DateTimePicker dateEditor;
 		private int editRow, editCol, resizeCol = -1, resizeRow = -1;
 		private bool selecting;
+		private ListBox dropList;
 		private short selectionStart;
 
 		#region Moving and selecting
@@ -79,6 +80,8 @@ namespace FlexCell
 				}
 				else if (col == 0 && row >= FixedRows && MoveTo(row, NextColumn(0, 1, false)))
 					selRow = row;
+				else if (row < FixedRows && col >= 1 && !FilterClicked(row, col, e.Location))
+					HeaderClicked(row, col);
 			}
 			MouseDown?.Invoke(this, e);
 		}
@@ -155,7 +158,7 @@ namespace FlexCell
 			switch (CellType(row, col))
 			{
 				case CellTypeEnum.CheckBox:
-					if (!locked) UserSetText(row, col, IsChecked(row, col) ? "0" : "1");
+					if (!locked) UserSetText(row, col, ToggledText(row, col));
 					break;
 				case CellTypeEnum.ComboBox:
 				case CellTypeEnum.Calendar:
@@ -183,6 +186,13 @@ namespace FlexCell
 			if (string.IsNullOrEmpty(args.URL)) return;
 			try { System.Diagnostics.Process.Start(args.URL); }
 			catch (Exception) { }
+		}
+
+		/// <summary>A check box's text after a toggle: 1/0, or True/False where it holds a bound Boolean.</summary>
+		private string ToggledText(int row, int col)
+		{
+			bool boolean = rows[row].DataRow != null || IsNewRow(row);
+			return IsChecked(row, col) ? (boolean ? "False" : "0") : (boolean ? "True" : "1");
 		}
 
 		internal bool IsChecked(int row, int col)
@@ -222,7 +232,7 @@ namespace FlexCell
 				case Keys.Return: MoveTo(NextRow(row, 1), col); break;
 				case Keys.F2: StartEdit(null, true); break;
 				case Keys.Space:
-					if (CellType(row, col) == CellTypeEnum.CheckBox && !IsLocked(row, col)) { UserSetText(row, col, IsChecked(row, col) ? "0" : "1"); e.Handled = true; }
+					if (CellType(row, col) == CellTypeEnum.CheckBox && !IsLocked(row, col)) { UserSetText(row, col, ToggledText(row, col)); e.Handled = true; }
 					break;
 				case Keys.V:
 					if (e.Control && AllowUserPaste != ClipboardDataEnum.None) { PasteText(Clipboard.GetText(), row, col); e.Handled = true; }
@@ -265,6 +275,7 @@ namespace FlexCell
 		internal string DisplayText(int row, int col)
 		{
 			string text = GetData(row, col, false)?.Text ?? "";
+			if (text.Length == 0 && IsNull(row, col)) return NullText;
 			if (CellType(row, col) != CellTypeEnum.ComboBox) return text;
 			DataTable table = ComboOf(row, col).DataSource as DataTable;
 			ComboBox combo = ComboOf(row, col);
@@ -381,7 +392,11 @@ namespace FlexCell
 			CellChanging?.Invoke(this, new CellChangingEventArgs(row, col));
 		}
 
-		public void EndCurrentEdit() { CommitEdit(); }
+		public void EndCurrentEdit()
+		{
+			CommitEdit();
+			ListManager?.EndCurrentEdit();
+		}
 
 		private void Editor_KeyDown(object sender, KeyEventArgs e)
 		{
@@ -492,23 +507,30 @@ namespace FlexCell
 				return;
 			}
 			List<string> items = ComboItems(combo);
-			ListBox list = new ListBox { Font = combo.DropDownFont ?? defaultFont, IntegralHeight = false, BorderStyle = System.Windows.Forms.BorderStyle.None };
+			ShowList(items, items.IndexOf(DisplayText(row, col)), combo.DropDownFont ?? defaultFont, bounds, index => combo.Pick(row, col, index));
+		}
+
+		/// <summary>A drop-down list under a cell; a click or Return picks an item.</summary>
+		private void ShowList(List<string> items, int selected, Font font, Rectangle bounds, Action<int> picked)
+		{
+			ListBox list = new ListBox { Font = font, IntegralHeight = false, BorderStyle = System.Windows.Forms.BorderStyle.None };
 			list.Items.AddRange(items.ToArray());
-			list.SelectedIndex = items.IndexOf(DisplayText(row, col));
+			list.SelectedIndex = selected;
 			list.Size = new Size(Math.Max(bounds.Width, 60), Math.Min(Math.Max(1, items.Count), 10) * list.ItemHeight + 4);
 			ToolStripDropDown popup = new ToolStripDropDown { AutoSize = false, Padding = Padding.Empty, Size = list.Size + new Size(2, 2) };
 			ToolStripControlHost host = new ToolStripControlHost(list) { AutoSize = false, Size = list.Size, Margin = Padding.Empty };
 			popup.Items.Add(host);
+			dropList = list;
 			Action pick = () =>
 			{
 				int index = list.SelectedIndex;
 				popup.Close();
-				if (index >= 0) combo.Pick(row, col, index);
+				if (index >= 0) picked(index);
 			};
 			list.MouseClick += (s, e) => pick();
 			list.KeyDown += (s, e) => { if (e.KeyCode == Keys.Return) pick(); else if (e.KeyCode == Keys.Escape) popup.Close(); };
-			popup.Closed += (s, e) => BeginInvoke((Action)popup.Dispose);
-			popup.Show(this, below);
+			popup.Closed += (s, e) => { dropList = null; BeginInvoke((Action)popup.Dispose); };
+			popup.Show(this, new Point(bounds.Left, bounds.Bottom + 1));
 			list.Focus();
 		}
 		#endregion

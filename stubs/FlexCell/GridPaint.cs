@@ -26,7 +26,7 @@ namespace FlexCell
 		{
 			border = BorderStyle == BorderStyleEnum.None ? 0 : BorderStyle == BorderStyleEnum.Light3D ? 2 : 1;
 			int rowsHeight = 0, colsWidth = 0;
-			foreach (RowData row in rows) rowsHeight += row.Visible ? (row.Height < 0 ? DefaultRowHeight : row.Height) : 0;
+			foreach (RowData row in rows) rowsHeight += row.Visible && !row.Filtered ? (row.Height < 0 ? DefaultRowHeight : row.Height) : 0;
 			foreach (ColumnData col in cols) colsWidth += col.Visible ? col.Width : 0;
 			bool vertical = (ScrollBars == ScrollBarsEnum.Vertical || ScrollBars == ScrollBarsEnum.Both) && rowsHeight > ClientSize.Height - 2 * border;
 			bool horizontal = (ScrollBars == ScrollBarsEnum.Horizontal || ScrollBars == ScrollBarsEnum.Both)
@@ -54,7 +54,7 @@ namespace FlexCell
 			int m = rows.Count, frozen = Math.Min(FrozenBottomRows, Math.Max(0, m - FixedRows));
 			rowY = new int[m]; rowH = new int[m];
 			int y = border;
-			for (int r = 0; r < m; r++) rowH[r] = rows[r].Visible ? RowHeight(r) : 0;
+			for (int r = 0; r < m; r++) rowH[r] = rows[r].Visible && !rows[r].Filtered ? RowHeight(r) : 0;
 			for (int r = 0; r < Math.Min(FixedRows, m); r++) { rowY[r] = y; y += rowH[r]; }
 			fixedHeight = y;
 			for (int r = FixedRows; r < TopRow && r < m - frozen; r++) y -= rowH[r];
@@ -316,6 +316,11 @@ namespace FlexCell
 				var args = new OwnerDrawCellEventArgs(row, col, bounds, hdc, g);
 				OwnerDrawCell(this, args);
 				if (args.Handled) return;
+			}
+			if (row < FixedRows && col >= 1)
+			{
+				if (row == FixedRows - 1) PaintSortIndicator(g, col, bounds);
+				if (row == 0 && AllowFilter) PaintFilterButton(g, col, bounds);
 			}
 			CellData data = GetData(row, col, false);
 			string text = row < FixedRows || col == 0 ? data?.Text ?? "" : DisplayText(row, col);

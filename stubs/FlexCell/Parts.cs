@@ -2,6 +2,7 @@
 // handles the forms reach through Grid.Cell, Grid.Range, Grid.Column and Grid.Row.
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.Globalization;
 
@@ -31,6 +32,8 @@ namespace FlexCell
 	{
 		public int Height = -1;
 		public bool Visible = true;
+		public bool Filtered;
+		public DataRow DataRow;
 		public List<CellData> Cells = new List<CellData>();
 	}
 
@@ -173,7 +176,7 @@ namespace FlexCell
 		public void PasteData() { }
 		public void InsertRows() { }
 		public void InsertCols() { }
-		public void DeleteByRow() { }
+		public void DeleteByRow() { grid.DeleteRows(FirstRow, LastRow); }
 		public void DeleteByCol() { }
 	}
 
@@ -195,7 +198,7 @@ namespace FlexCell
 		public bool TabStop { get { return Data.TabStop; } set { Data.TabStop = value; } }
 		public SortIndicatorEnum UserSortIndicator { get { return Data.UserSortIndicator; } set { Data.UserSortIndicator = value; grid.Redraw(); } }
 
-		public void Sort(SortEnum order) { }
+		public void Sort(SortEnum order) { grid.SortBy(col, order); }
 	}
 
 	public class Row
@@ -205,7 +208,7 @@ namespace FlexCell
 		internal Row(Grid grid, int row) { this.grid = grid; this.row = row; }
 
 		public int Height { get { return grid.RowHeight(row); } set { grid.RowInfo(row).Height = value; grid.Redraw(); } }
-		public bool Visible { get { return grid.RowInfo(row).Visible; } set { grid.RowInfo(row).Visible = value; grid.Redraw(); } }
+		public bool Visible { get { return grid.RowInfo(row).Visible && !grid.RowInfo(row).Filtered; } set { grid.RowInfo(row).Visible = value; grid.Redraw(); } }
 
 		public void SelectCells() { grid.Select(row, 1, row, grid.Cols - 1); }
 	}

@@ -48,13 +48,13 @@ namespace CSDemo.Tests
 			{
 				Render(form);
 				FlexCell.Grid grid = Grid(form);
-				Assert.Equal("VSFlexGrid Pro V8.0 Q4 2003", grid.Cell(3, 1).Text);
+				Assert.Equal("itGrid", grid.Cell(3, 1).Text);   // sorted by amount at load
 				Click(grid, 3, 4);
 				Type(grid, "10");
 				Key(grid, Keys.Return);
-				Assert.Equal("3890", grid.Cell(3, 5).Text);
-				Assert.Equal("31", grid.Cell(10, 4).Text);
-				Assert.Equal("13030", grid.Cell(10, 5).Text);
+				Assert.Equal("5790", grid.Cell(3, 5).Text);
+				Assert.Equal("32", grid.Cell(10, 4).Text);
+				Assert.Equal("14749", grid.Cell(10, 5).Text);
 			}
 		}
 

@@ -1,0 +1,87 @@
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static CSDemo.Tests.Forms;
+
+namespace CSDemo.Tests
+{
+	/// <summary>Sorting and the bound grid, through the forms' menus and the grid's input.</summary>
+	public class DataTests
+	{
+		private static void Menu(Form form, string item) { Call(form, item + "_Click", form, System.EventArgs.Empty); }
+
+		/// <summary>Picks a line of the list the grid dropped, as a click on it does.</summary>
+		private static void Pick(FlexCell.Grid grid, string line)
+		{
+			ListBox list = Field<ListBox>(grid, "dropList");
+			list.SelectedIndex = list.Items.IndexOf(line);
+			Call(list, "OnKeyDown", new KeyEventArgs(Keys.Return));
+			Application.DoEvents();
+		}
+
+		[Fact]
+		public void BoundProductsFilterSortDeleteAddAndVerify()
+		{
+			using (frmDemo10 form = new frmDemo10())
+			{
+				Render(form);
+				FlexCell.Grid grid = Grid(form);
+				DataTable products = Field<DataTable>(form, "productTable");
+				Assert.Equal("0", grid.Cell(1, 3).Text);
+
+				// The filter lists the category names the cells show, and keeps the matching rows.
+				Click(grid, 0, 3, 7);
+				Pick(grid, "Seafood");
+				var shown = Enumerable.Range(1, grid.Rows - 1).Where(r => grid.Row(r).Visible).ToList();
+				Assert.Equal(new[] { 10, 13, 18, 22, 28, 29, 31, 32, 36 }, shown);
+				Click(grid, 0, 3, 7);
+				Pick(grid, "(All)");
+
+				Menu(form, "mnuAllowUserSort");
+				Click(grid, 0, 2);
+				Assert.Equal("Alice Mutton", grid.Cell(1, 2).Text);
+				Menu(form, "mnuRemoveSort");
+				Assert.Equal("Chai", grid.Cell(1, 2).Text);
+
+				Click(grid, 2, 2);
+				Assert.Equal(new[] { "您确定要删除选中的行？" }, Answer("No", () => Menu(form, "mnuDeleteRows")));
+				Assert.Equal(40, products.Rows.Count);
+				Answer("Yes", () => Menu(form, "mnuDeleteRows"));
+				Assert.Equal(39, products.Rows.Count);
+				Assert.Equal("Aniseed Syrup", grid.Cell(2, 2).Text);
+
+				int rowsBefore = grid.Rows;
+				Menu(form, "mnuAddNew");
+				Assert.Equal(rowsBefore + 1, grid.Rows);
+				grid.EndCurrentEdit();
+				Assert.Equal(40, products.Rows.Count);
+
+				Menu(form, "mnuVerifyData");
+				Click(grid, 3, 2);
+				Key(grid, Keys.F2);
+				Editor(grid).Text = "";
+				Key(grid, Keys.Return);
+				Assert.Equal(System.DBNull.Value, products.Rows[2]["Product Name"]);
+				Assert.Equal(new[] { "[产品名称] 不能为空，请重新输入。" }, Answer("OK", () => Click(grid, 5, 2)));
+				Assert.Equal(3, grid.ActiveCell.Row);
+			}
+		}
+
+		[Fact]
+		public void SortingDemoHeaderClickSortsAndKeepsTheTotalsLast()
+		{
+			using (frmDemo7 form = new frmDemo7())
+			{
+				Render(form);
+				FlexCell.Grid grid = Grid(form);
+				Click(grid, 1, 3);
+				Assert.Equal(new[] { "159", "291", "320", "341", "389", "389", "579", "592" }, Enumerable.Range(2, 8).Select(r => grid.Cell(r, 3).Text));
+				Assert.Equal("合计：", grid.Cell(10, 3).Text);
+				Click(grid, 1, 3);
+				Assert.Equal("592", grid.Cell(2, 3).Text);
+				Assert.Equal("10696", grid.Cell(10, 5).Text);
+			}
+		}
+	}
+}
