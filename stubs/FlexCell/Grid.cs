@@ -240,46 +240,85 @@ namespace FlexCell
 		public int DefaultRowHeight { get { return defaultRowHeight; } set { defaultRowHeight = value; Redraw(); } }
 		private int fixedRows = 1;
 		public int FixedRows { get { return fixedRows; } set { fixedRows = Math.Max(0, value); ClampActive(); Redraw(); } }
-		public int FrozenBottomRows { get; set; }
+		private int frozenBottomRows;
+		public int FrozenBottomRows { get { return frozenBottomRows; } set { frozenBottomRows = value; Redraw(); } }
 
-		public new BorderStyleEnum BorderStyle { get; set; } = BorderStyleEnum.FixedSingle;
-		public Color BorderColor { get; set; } = SystemColors.ControlDark;
-		public Color BackColor1 { get; set; } = Color.Empty;
-		public Color BackColor2 { get; set; } = Color.Empty;
-		public Color BackColorFixed { get; set; } = SystemColors.Control;
-		public Color BackColorFixedSel { get; set; } = Color.FromArgb(218, 218, 218);
-		public Color BackColorBkg { get; set; } = SystemColors.AppWorkspace;
-		public Color BackColorSel { get; set; } = Color.FromArgb(198, 214, 239);
-		public Color BackColorActiveCellSel { get; set; } = Color.White;
-		public Color BackColorScrollBar { get; set; } = SystemColors.ScrollBar;
-		public Color SelectionBorderColor { get; set; } = Color.Black;
-		public Color GridColor { get; set; } = Color.FromArgb(192, 192, 192);
-		public Color CellBorderColor { get; set; } = Color.Black;
-		public Color CellBorderColorFixed { get; set; } = SystemColors.ControlDark;
-		public Color SortIndicatorColor { get; set; } = SystemColors.ControlDark;
-		public bool BoldFixedCell { get; set; } = true;
-		public FixedRowColStyleEnum FixedRowColStyle { get; set; }
-		public ScrollBarStyleEnum ScrollBarStyle { get; set; }
-		public ScrollBarsEnum ScrollBars { get; set; } = ScrollBarsEnum.Both;
-		public bool DisplayFocusRect { get; set; } = true;
-		public FocusRectEnum ReadonlyFocusRect { get; set; }
-		public bool DisplayClientBorder { get; set; } = true;
-		public bool DisplayRowNumber { get; set; }
-		public bool DisplayRowArrow { get; set; }
-		public bool HideGridLines { get; set; }
-		public bool ExtendLastCol { get; set; }
-		public bool EnableVisualStyles { get; set; } = true;
-		public bool AutoScale { get; set; }
-		public int LineSpacing { get; set; }
-		public int CommentWindowWidth { get; set; } = 200;
-		public int MouseWheelSpeed { get; set; } = 3;
-		public int AdditionalSettings { get; set; }
-		public DrawModeEnum DrawMode { get; set; }
-		public string NullText { get; set; } = "";
-		public bool DisplayBarcodeText { get; set; } = true;
-		public bool StretchBarcode { get; set; }
-		public int QRCodeModuleSize { get; set; } = 3;
-		public CorrectionLevelEnum CorrectionLevel { get; set; }
+		private BorderStyleEnum borderStyleValue = BorderStyleEnum.FixedSingle;
+		public new BorderStyleEnum BorderStyle { get { return borderStyleValue; } set { borderStyleValue = value; Redraw(); } }
+		private Color borderColor = SystemColors.ControlDark;
+		public Color BorderColor { get { return borderColor; } set { borderColor = value; Redraw(); } }
+		private Color backColor1 = Color.Empty;
+		public Color BackColor1 { get { return backColor1; } set { backColor1 = value; Redraw(); } }
+		private Color backColor2 = Color.Empty;
+		public Color BackColor2 { get { return backColor2; } set { backColor2 = value; Redraw(); } }
+		private Color backColorFixed = SystemColors.Control;
+		public Color BackColorFixed { get { return backColorFixed; } set { backColorFixed = value; Redraw(); } }
+		private Color backColorFixedSel = Color.FromArgb(218, 218, 218);
+		public Color BackColorFixedSel { get { return backColorFixedSel; } set { backColorFixedSel = value; Redraw(); } }
+		private Color backColorBkg = SystemColors.AppWorkspace;
+		public Color BackColorBkg { get { return backColorBkg; } set { backColorBkg = value; Redraw(); } }
+		private Color backColorSel = Color.FromArgb(198, 214, 239);
+		public Color BackColorSel { get { return backColorSel; } set { backColorSel = value; Redraw(); } }
+		private Color backColorActiveCellSel = Color.White;
+		public Color BackColorActiveCellSel { get { return backColorActiveCellSel; } set { backColorActiveCellSel = value; Redraw(); } }
+		private Color backColorScrollBar = SystemColors.ScrollBar;
+		public Color BackColorScrollBar { get { return backColorScrollBar; } set { backColorScrollBar = value; Redraw(); } }
+		private Color selectionBorderColor = Color.Black;
+		public Color SelectionBorderColor { get { return selectionBorderColor; } set { selectionBorderColor = value; Redraw(); } }
+		private Color gridColor = Color.FromArgb(192, 192, 192);
+		public Color GridColor { get { return gridColor; } set { gridColor = value; Redraw(); } }
+		private Color cellBorderColor = Color.Black;
+		public Color CellBorderColor { get { return cellBorderColor; } set { cellBorderColor = value; Redraw(); } }
+		private Color cellBorderColorFixed = SystemColors.ControlDark;
+		public Color CellBorderColorFixed { get { return cellBorderColorFixed; } set { cellBorderColorFixed = value; Redraw(); } }
+		private Color sortIndicatorColor = SystemColors.ControlDark;
+		public Color SortIndicatorColor { get { return sortIndicatorColor; } set { sortIndicatorColor = value; Redraw(); } }
+		private bool boldFixedCell = true;
+		public bool BoldFixedCell { get { return boldFixedCell; } set { boldFixedCell = value; Redraw(); } }
+		private FixedRowColStyleEnum fixedRowColStyle;
+		public FixedRowColStyleEnum FixedRowColStyle { get { return fixedRowColStyle; } set { fixedRowColStyle = value; Redraw(); } }
+		private ScrollBarStyleEnum scrollBarStyle;
+		public ScrollBarStyleEnum ScrollBarStyle { get { return scrollBarStyle; } set { scrollBarStyle = value; Redraw(); } }
+		private ScrollBarsEnum scrollBars = ScrollBarsEnum.Both;
+		public ScrollBarsEnum ScrollBars { get { return scrollBars; } set { scrollBars = value; Redraw(); } }
+		private bool displayFocusRect = true;
+		public bool DisplayFocusRect { get { return displayFocusRect; } set { displayFocusRect = value; Redraw(); } }
+		private FocusRectEnum readonlyFocusRect;
+		public FocusRectEnum ReadonlyFocusRect { get { return readonlyFocusRect; } set { readonlyFocusRect = value; Redraw(); } }
+		private bool displayClientBorder = true;
+		public bool DisplayClientBorder { get { return displayClientBorder; } set { displayClientBorder = value; Redraw(); } }
+		private bool displayRowNumber;
+		public bool DisplayRowNumber { get { return displayRowNumber; } set { displayRowNumber = value; Redraw(); } }
+		private bool displayRowArrow;
+		public bool DisplayRowArrow { get { return displayRowArrow; } set { displayRowArrow = value; Redraw(); } }
+		private bool hideGridLines;
+		public bool HideGridLines { get { return hideGridLines; } set { hideGridLines = value; Redraw(); } }
+		private bool extendLastCol;
+		public bool ExtendLastCol { get { return extendLastCol; } set { extendLastCol = value; Redraw(); } }
+		private bool enableVisualStyles = true;
+		public bool EnableVisualStyles { get { return enableVisualStyles; } set { enableVisualStyles = value; Redraw(); } }
+		private bool autoScale;
+		public bool AutoScale { get { return autoScale; } set { autoScale = value; Redraw(); } }
+		private int lineSpacing;
+		public int LineSpacing { get { return lineSpacing; } set { lineSpacing = value; Redraw(); } }
+		private int commentWindowWidth = 200;
+		public int CommentWindowWidth { get { return commentWindowWidth; } set { commentWindowWidth = value; Redraw(); } }
+		private int mouseWheelSpeed = 3;
+		public int MouseWheelSpeed { get { return mouseWheelSpeed; } set { mouseWheelSpeed = value; Redraw(); } }
+		private int additionalSettings;
+		public int AdditionalSettings { get { return additionalSettings; } set { additionalSettings = value; Redraw(); } }
+		private DrawModeEnum drawMode;
+		public DrawModeEnum DrawMode { get { return drawMode; } set { drawMode = value; Redraw(); } }
+		private string nullText = "";
+		public string NullText { get { return nullText; } set { nullText = value; Redraw(); } }
+		private bool displayBarcodeText = true;
+		public bool DisplayBarcodeText { get { return displayBarcodeText; } set { displayBarcodeText = value; Redraw(); } }
+		private bool stretchBarcode;
+		public bool StretchBarcode { get { return stretchBarcode; } set { stretchBarcode = value; Redraw(); } }
+		private int qRCodeModuleSize = 3;
+		public int QRCodeModuleSize { get { return qRCodeModuleSize; } set { qRCodeModuleSize = value; Redraw(); } }
+		private CorrectionLevelEnum correctionLevel;
+		public CorrectionLevelEnum CorrectionLevel { get { return correctionLevel; } set { correctionLevel = value; Redraw(); } }
 		#endregion
 
 		#region Behaviour properties

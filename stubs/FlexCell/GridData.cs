@@ -137,10 +137,60 @@ namespace FlexCell
 			{
 				if (IsNewRow(r)) continue;
 				if (rows[r].DataRow != null) rows[r].DataRow.Delete();
-				else rows.RemoveAt(r);
+				else
+				{
+					rows.RemoveAt(r);
+					int row = r;
+					merges.RemoveAll(m => m.Top <= row && m.Bottom > row);
+					ShiftMerges(m => m.Top > row ? new Rectangle(m.X, m.Y - 1, m.Width, m.Height) : m);
+				}
 			}
 			ClampActive();
 			Redraw();
+		}
+		#endregion
+
+		#region Inserting and deleting rows and columns
+		internal void ReplaceData(int row, int col, CellData data) { GetData(row, col); rows[row].Cells[col] = data; }
+
+		/// <summary>Empty rows before a row; merges below move down, merges across it grow.</summary>
+		internal void InsertRows(int at, int count)
+		{
+			for (int i = 0; i < count; i++) rows.Insert(at, NewRow());
+			ShiftMerges(m => m.Top >= at ? new Rectangle(m.X, m.Y + count, m.Width, m.Height) : m.Bottom > at ? new Rectangle(m.X, m.Y, m.Width, m.Height + count) : m);
+			Redraw();
+		}
+
+		internal void InsertCols(int at, int count)
+		{
+			for (int i = 0; i < count; i++)
+			{
+				cols.Insert(at, new ColumnData());
+				foreach (RowData row in rows) row.Cells.Insert(at, null);
+			}
+			ShiftMerges(m => m.Left >= at ? new Rectangle(m.X + count, m.Y, m.Width, m.Height) : m.Right > at ? new Rectangle(m.X, m.Y, m.Width + count, m.Height) : m);
+			Redraw();
+		}
+
+		internal void DeleteCols(int first, int last)
+		{
+			first = Math.Max(first, 1);
+			int count = last - first + 1;
+			if (count <= 0 || cols.Count - count < 1) return;
+			merges.RemoveAll(m => m.Left <= last && m.Right > first);
+			for (int c = last; c >= first; c--)
+			{
+				cols.RemoveAt(c);
+				foreach (RowData row in rows) row.Cells.RemoveAt(c);
+			}
+			ShiftMerges(m => m.Left > last ? new Rectangle(m.X - count, m.Y, m.Width, m.Height) : m);
+			ClampActive();
+			Redraw();
+		}
+
+		private void ShiftMerges(Func<Rectangle, Rectangle> shift)
+		{
+			for (int i = 0; i < merges.Count; i++) merges[i] = shift(merges[i]);
 		}
 		#endregion
 

@@ -168,16 +168,39 @@ namespace FlexCell
 
 		public void SelectCells() { grid.Select(FirstRow, FirstCol, LastRow, LastCol); }
 
-		public void ClearText() { }
-		public void ClearFormat() { }
-		public void ClearAll() { }
-		public void CutData() { }
-		public void CopyData() { }
-		public void PasteData() { }
-		public void InsertRows() { }
-		public void InsertCols() { }
+		public void ClearText() { Each((r, c, d) => grid.SetText(r, c, "")); }
+
+		public void ClearFormat()
+		{
+			Each((r, c, d) =>
+			{
+				CellData plain = new CellData { Text = d.Text, Tag = d.Tag, Comment = d.Comment, ImageKey = d.ImageKey };
+				grid.ReplaceData(r, c, plain);
+			});
+		}
+
+		public void ClearAll() { Each((r, c, d) => { grid.SetText(r, c, ""); grid.ReplaceData(r, c, null); }); }
+
+		/// <summary>The texts as tab- and newline-separated lines.</summary>
+		private string Text()
+		{
+			var lines = new List<string>();
+			for (int r = FirstRow; r <= LastRow; r++)
+			{
+				var parts = new List<string>();
+				for (int c = FirstCol; c <= LastCol; c++) parts.Add(grid.Cell(r, c).Text);
+				lines.Add(string.Join("\t", parts));
+			}
+			return string.Join("\r\n", lines);
+		}
+
+		public void CopyData() { System.Windows.Forms.Clipboard.SetText(Text()); }
+		public void CutData() { CopyData(); ClearText(); }
+		public void PasteData() { grid.PasteText(System.Windows.Forms.Clipboard.GetText(), FirstRow, FirstCol); }
+		public void InsertRows() { grid.InsertRows(FirstRow, LastRow - FirstRow + 1); }
+		public void InsertCols() { grid.InsertCols(FirstCol, LastCol - FirstCol + 1); }
 		public void DeleteByRow() { grid.DeleteRows(FirstRow, LastRow); }
-		public void DeleteByCol() { }
+		public void DeleteByCol() { grid.DeleteCols(FirstCol, LastCol); }
 	}
 
 	public class Column

@@ -60,6 +60,15 @@ namespace CSDemo.Tests
 			Application.DoEvents();
 		}
 
+		/// <summary>A mouse drag from one cell to another.</summary>
+		public static void Drag(Grid grid, int row1, int col1, int row2, int col2)
+		{
+			Point from = CellPoint(grid, row1, col1), to = CellPoint(grid, row2, col2);
+			Call(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
+			Call(grid, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
+			Call(grid, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
+		}
+
 		/// <summary>The in-place editor the grid has open, if any.</summary>
 		public static TextBox Editor(Grid grid) { return grid.Controls.OfType<TextBox>().FirstOrDefault(); }
 
