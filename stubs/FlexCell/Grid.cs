@@ -336,20 +336,6 @@ namespace FlexCell
 
 		#endregion
 
-		#region Files and printing
-		public void NewFile() { }
-		public bool OpenFile(string path) { return false; }
-		public bool SaveFile(string path) { return false; }
-		public bool LoadFromXML(string path) { return false; }
-		public bool ExportToXML(string path) { return false; }
-		public bool ExportToCSV(string path, bool withFixedRow, bool withFixedCol) { return false; }
-		public bool ExportToExcel(string path, bool withFixedRow, bool withFixedCol) { return false; }
-		public bool ExportToHTML(string path) { return false; }
-		public bool ExportToPDF(string path) { return false; }
-		public void PrintPreview() { }
-		public void Print() { }
-		public void ShowPageSetupDialog() { }
-		#endregion
 
 		#region Cell formats
 		internal Font CellFont(int row, int col)

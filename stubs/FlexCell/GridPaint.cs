@@ -280,14 +280,14 @@ namespace FlexCell
 		private Color BackgroundOf(int row, int col)
 		{
 			Rectangle sel = SelectionBounds();
-			bool inSel = sel.Contains(col, row);
+			bool inSel = !printing && sel.Contains(col, row);
 			if (IsFixed(row, col))
 			{
 				Color own = GetData(row, col, false)?.BackColor ?? Color.Empty;
 				if (!own.IsEmpty) return own;
 				bool header = (row < FixedRows && col > 0 && col >= sel.Left && col < sel.Right)
 					|| (row >= FixedRows && col == 0 && row >= sel.Top && row < sel.Bottom);
-				return header ? BackColorFixedSel : BackColorFixed;
+				return header && !printing ? BackColorFixedSel : BackColorFixed;
 			}
 			if (inSel)
 			{
@@ -303,8 +303,10 @@ namespace FlexCell
 
 		private void PaintCell(Graphics g, IntPtr hdc, int row, int col, Rectangle bounds, List<Action> spills)
 		{
-			using (SolidBrush brush = new SolidBrush(BackgroundOf(row, col)))
+			bool blank = printing && !(GetData(row, col, false)?.Printable ?? true);
+			using (SolidBrush brush = new SolidBrush(blank ? Color.White : BackgroundOf(row, col)))
 				g.FillRectangle(brush, bounds);
+			if (blank) return;
 			bool isFixed = IsFixed(row, col);
 			if (isFixed && FixedRowColStyle != FixedRowColStyleEnum.Flat)
 			{
@@ -337,7 +339,7 @@ namespace FlexCell
 			}
 			if (row == 0 && col == 0 && text.Length == 0)
 				DrawCornerArrow(g, bounds);
-			if (data != null && data.Comment.Length > 0)
+			if (data != null && data.Comment.Length > 0 && !printing)
 				g.FillPolygon(Brushes.Red, new[] { new Point(bounds.Right - 7, bounds.Top), new Point(bounds.Right - 1, bounds.Top), new Point(bounds.Right - 1, bounds.Top + 6) });
 			if (text.Length == 0) return;
 			Font font = CellFont(row, col);
@@ -495,7 +497,7 @@ namespace FlexCell
 			Rectangle merge = MergeOf(row, col);
 			bool lastInRow = col + 1 >= merge.Right, lastInCol = row + 1 >= merge.Bottom;
 			bool isFixed = IsFixed(row, col);
-			if (isFixed || !HideGridLines)
+			if (printing ? PageSetup.PrintGridLines : isFixed || !HideGridLines)
 			{
 				Color lineColor = isFixed ? (FixedRowColStyle == FixedRowColStyleEnum.Flat ? CellBorderColorFixed : SystemColors.ControlDark) : GridColor;
 				using (Pen pen = new Pen(lineColor))

@@ -76,6 +76,8 @@ namespace FlexCell
 		public int PrintRows { get; set; }
 		public int PrintColumns { get; set; }
 		public string DocumentName { get; set; } = "";
+		/// <summary>Set by the page setup dialog.</summary>
+		internal bool Landscape { get; set; }
 	}
 
 	public class ReportTitle

@@ -114,6 +114,24 @@ namespace CSDemo.Tests
 			return texts;
 		}
 
+		/// <summary>Runs the action, answering its file dialog with the path (or Cancel when null).</summary>
+		public static void AnswerFile(string path, Action action)
+		{
+			var timer = new Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible);
+				if (dialog == null) return;
+				timer.Stop();
+				Label label = dialog.Controls.OfType<Label>().First(l => l.Text.StartsWith("File name"));
+				if (path != null) dialog.Controls.OfType<System.Windows.Forms.ComboBox>().OrderBy(c => Math.Abs(c.Top - label.Top)).First().Text = path;
+				dialog.Controls.OfType<Button>().First(b => path == null ? b.Text == "Cancel" : b.Text == "Save" || b.Text == "Open").PerformClick();
+			};
+			timer.Start();
+			try { action(); }
+			finally { timer.Stop(); timer.Dispose(); }
+		}
+
 		public static T Field<T>(object target, string name)
 		{
 			return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
