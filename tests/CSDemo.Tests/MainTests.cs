@@ -27,7 +27,7 @@ namespace CSDemo.Tests
 					timer.Tick += (s, e) =>
 					{
 						timer.Stop();
-						shown = Application.OpenForms.Cast<Form>().Last();
+						shown = Application.OpenForms.Cast<Form>().Last(f => f.Owner == main);
 						FlexCell.Grid grid = Forms.Grid(shown);
 						seen = expected[i].Row < 0 ? grid.DisplayRowNumber.ToString() : grid.Cell(expected[i].Row, expected[i].Col).Text;
 						shown.Close();
