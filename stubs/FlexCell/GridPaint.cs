@@ -319,6 +319,8 @@ namespace FlexCell
 				OwnerDrawCell(this, args);
 				if (args.Handled) return;
 			}
+			Chart chart = Chart(row, col);
+			if (chart != null) { DrawChart(g, chart, Rectangle.Inflate(bounds, -1, -1)); return; }
 			if (row < FixedRows && col >= 1)
 			{
 				if (row == FixedRows - 1) PaintSortIndicator(g, col, bounds);
@@ -384,6 +386,9 @@ namespace FlexCell
 				case CellTypeEnum.Calendar:
 					if (active && !IsLocked(row, col)) ControlPaint.DrawComboButton(g, button, ButtonState.Flat);
 					return false;
+				case CellTypeEnum.Barcode:
+				case CellTypeEnum.QRCode:
+					return DrawSymbol(g, row, col, bounds, text);
 			}
 			return false;
 		}

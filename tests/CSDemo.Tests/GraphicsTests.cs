@@ -1,0 +1,58 @@
+using System.Drawing;
+using System.Windows.Forms;
+using Xunit;
+using ZXing;
+using static CSDemo.Tests.Forms;
+
+namespace CSDemo.Tests
+{
+	/// <summary>Charts drawn from the cells, and barcodes that read back.</summary>
+	public class GraphicsTests
+	{
+		[Fact]
+		public void ColumnChartGrowsWithAnEditedValue()
+		{
+			using (frmDemo5 form = new frmDemo5())
+			{
+				Render(form);
+				FlexCell.Grid grid = Grid(form);
+				System.Func<int> firstSeries = () =>
+				{
+					grid.TopRow = 28;   // the column chart fills rows 28 to 37
+					int pixels = Count(Render(form), new Rectangle(0, 0, grid.Width - 20, grid.Height), c => Is(c, 79, 129, 189));
+					grid.TopRow = 1;
+					return pixels;
+				};
+				int before = firstSeries();
+				Click(grid, 3, 2);
+				Type(grid, "20");   // the largest value stays 196, so the scale stays and the bar shrinks
+				Key(grid, Keys.Return);
+				Assert.Equal("20", grid.Cell(3, 2).Text);
+				Assert.True(firstSeries() < before - 200);
+			}
+		}
+
+		[Fact]
+		public void BarcodesReadBackAndTheTextToggleRedraws()
+		{
+			using (frmDemo12 form = new frmDemo12())
+			{
+				Bitmap bitmap = Render(form);
+				Rectangle ean13 = new Rectangle(1 + 18 + 120, 21, 300, 50), qr = new Rectangle(1 + 18 + 120 + 300, 21, 160, 350);
+				var reader = new BarcodeReader { Options = { TryHarder = true } };
+				// A reader wants a quiet zone round the symbol: the cell goes onto a white sheet.
+				System.Func<Rectangle, Bitmap> cut = area =>
+				{
+					Bitmap sheet = new Bitmap(area.Width + 80, area.Height + 80);
+					using (Graphics g = Graphics.FromImage(sheet)) { g.Clear(Color.White); g.DrawImage(bitmap, new Rectangle(40, 40, area.Width, area.Height), area, GraphicsUnit.Pixel); }
+					return sheet;
+				};
+				Assert.Equal("1234567890128", reader.Decode(cut(Rectangle.Inflate(ean13, -2, -2)))?.Text);
+				Assert.Equal("http://www.sample.example", reader.Decode(cut(Rectangle.Inflate(qr, -2, -2)))?.Text);
+				int withText = Count(bitmap, ean13, Dark);
+				Call(form, "mnuDisplayBarcodeText_Click", form, System.EventArgs.Empty);
+				Assert.NotEqual(withText, Count(Render(form), ean13, Dark));
+			}
+		}
+	}
+}
