@@ -9,8 +9,6 @@ namespace CSDemo.Tests
 	/// <summary>Sorting and the bound grid, through the forms' menus and the grid's input.</summary>
 	public class DataTests
 	{
-		private static void Menu(Form form, string item) { Call(form, item + "_Click", form, System.EventArgs.Empty); }
-
 		/// <summary>Picks a line of the list the grid dropped, as a click on it does.</summary>
 		private static void Pick(FlexCell.Grid grid, string line)
 		{

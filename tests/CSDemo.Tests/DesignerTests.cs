@@ -10,8 +10,6 @@ namespace CSDemo.Tests
 	/// <summary>Demo2's Edit and Format menus on a selection made with the mouse.</summary>
 	public class DesignerTests
 	{
-		private static void Menu(Form form, string item) { Call(form, item + "_Click", form, System.EventArgs.Empty); }
-
 		private static void Enter(FlexCell.Grid grid, int row, int col, string text)
 		{
 			Click(grid, row, col);

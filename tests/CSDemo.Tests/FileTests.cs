@@ -10,8 +10,6 @@ namespace CSDemo.Tests
 	/// <summary>Demo2's File menu, its dialogs answered with paths the test chose.</summary>
 	public class FileTests
 	{
-		private static void Menu(Form form, string item) { Call(form, item + "_Click", form, System.EventArgs.Empty); }
-
 		private static string TempPath(string extension)
 		{
 			return Path.Combine(Path.GetTempPath(), "csdemo-" + System.Guid.NewGuid().ToString("N") + extension);

@@ -132,6 +132,9 @@ namespace CSDemo.Tests
 			finally { timer.Stop(); timer.Dispose(); }
 		}
 
+		/// <summary>A menu item's click, through the form's own handler.</summary>
+		public static void Menu(Form form, string item) { Call(form, item + "_Click", form, EventArgs.Empty); }
+
 		public static T Field<T>(object target, string name)
 		{
 			return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
