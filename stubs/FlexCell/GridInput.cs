@@ -68,7 +68,7 @@ namespace FlexCell
 			MouseRow = Math.Max(0, row); MouseCol = Math.Max(0, col);
 			if (onCell && e.Button == MouseButtons.Left)
 			{
-				if (StartResize(e.Location, row, col)) return;
+				if (ResizeEdge(e.Location, row, col, out resizeCol, out resizeRow)) return;
 				if (row >= FixedRows && col >= 1)
 				{
 					bool wasActive = row == activeRow && col == activeCol;
@@ -140,12 +140,6 @@ namespace FlexCell
 				if (p.Y >= r.Bottom - 3) edgeRow = row;
 			}
 			return edgeCol >= 0 || edgeRow >= 0;
-		}
-
-		private bool StartResize(Point p, int row, int col)
-		{
-			if (!ResizeEdge(p, row, col, out resizeCol, out resizeRow)) return false;
-			return true;
 		}
 
 		/// <summary>What a click does in a cell of each type: toggle, drop down, press, follow.</summary>
@@ -277,8 +271,8 @@ namespace FlexCell
 			string text = GetData(row, col, false)?.Text ?? "";
 			if (text.Length == 0 && IsNull(row, col)) return NullText;
 			if (CellType(row, col) != CellTypeEnum.ComboBox) return text;
-			DataTable table = ComboOf(row, col).DataSource as DataTable;
 			ComboBox combo = ComboOf(row, col);
+			DataTable table = combo.DataSource as DataTable;
 			if (table == null || combo.ValueMember.Length == 0 || combo.DisplayMember.Length == 0) return text;
 			foreach (DataRow item in table.Rows)
 				if (Convert.ToString(item[combo.ValueMember], CultureInfo.CurrentCulture) == text)

@@ -10,13 +10,6 @@ namespace CSDemo.Tests
 	/// <summary>Demo2's Edit and Format menus on a selection made with the mouse.</summary>
 	public class DesignerTests
 	{
-		private static void Enter(FlexCell.Grid grid, int row, int col, string text)
-		{
-			Click(grid, row, col);
-			Type(grid, text);
-			Key(grid, Keys.Return);
-		}
-
 		// Column 0 is 18 wide, the others 64; rows are 20 high; the border is one pixel.
 		private static int RightEdge(int col) { return 18 + 64 * col; }
 		private static int Middle(int row) { return 1 + 20 * row + 10; }

@@ -16,9 +16,7 @@ namespace CSDemo.Tests
 			{
 				Render(form);
 				FlexCell.Grid grid = Grid(form);
-				Click(grid, 1, 2);
-				Type(grid, "int");
-				Key(grid, Keys.Return);
+				Enter(grid, 1, 2, "int");
 				Assert.Equal("int", grid.Cell(1, 2).Text);
 				Assert.Equal("4", grid.Cell(1, 3).Text);
 				Assert.Equal("0", grid.Cell(1, 4).Text);
@@ -49,9 +47,7 @@ namespace CSDemo.Tests
 				Render(form);
 				FlexCell.Grid grid = Grid(form);
 				Assert.Equal("itGrid", grid.Cell(3, 1).Text);   // sorted by amount at load
-				Click(grid, 3, 4);
-				Type(grid, "10");
-				Key(grid, Keys.Return);
+				Enter(grid, 3, 4, "10");
 				Assert.Equal("5790", grid.Cell(3, 5).Text);
 				Assert.Equal("32", grid.Cell(10, 4).Text);
 				Assert.Equal("14749", grid.Cell(10, 5).Text);
@@ -141,9 +137,7 @@ namespace CSDemo.Tests
 			{
 				Render(form);
 				FlexCell.Grid grid = Grid(form);
-				Click(grid, 2, 4);
-				Type(grid, "1234.567");
-				Key(grid, Keys.Return);
+				Enter(grid, 2, 4, "1234.567");
 				Assert.Equal("1234.56", grid.Cell(2, 4).Text);
 				Bitmap bitmap = Render(form);
 				int left = 1 + 20 + 80 + 80 + 125, slot = 15, top = 1 + 2 * 30;

@@ -21,11 +21,7 @@ namespace CSDemo.Tests
 			Render(form);
 			FlexCell.Grid grid = Grid(form);
 			foreach (var (row, col, text) in new[] { (1, 1, "名称"), (1, 2, "数量"), (2, 1, "Apple"), (2, 2, "12"), (3, 1, "Pear"), (3, 2, "7") })
-			{
-				Click(grid, row, col);
-				Type(grid, text);
-				Key(grid, Keys.Return);
-			}
+				Enter(grid, row, col, text);
 			Drag(grid, 4, 1, 4, 2);
 			Menu(form, "mnuMerge");
 			Click(grid, 2, 1);

@@ -84,6 +84,14 @@ namespace CSDemo.Tests
 			}
 		}
 
+		/// <summary>A click on a cell, the text typed, and Return.</summary>
+		public static void Enter(Grid grid, int row, int col, string text)
+		{
+			Click(grid, row, col);
+			Type(grid, text);
+			Key(grid, Keys.Return);
+		}
+
 		/// <summary>A key pressed in the editor when one is open, else on the grid.</summary>
 		public static void Key(Grid grid, Keys key)
 		{

@@ -24,9 +24,7 @@ namespace CSDemo.Tests
 					return pixels;
 				};
 				int before = firstSeries();
-				Click(grid, 3, 2);
-				Type(grid, "20");   // the largest value stays 196, so the scale stays and the bar shrinks
-				Key(grid, Keys.Return);
+				Enter(grid, 3, 2, "20");   // the largest value stays 196, so the scale stays and the bar shrinks
 				Assert.Equal("20", grid.Cell(3, 2).Text);
 				Assert.True(firstSeries() < before - 200);
 			}
