@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace FlexCell
@@ -494,6 +496,8 @@ namespace FlexCell
 			if (combo.ToolStripDropDown != null)
 			{
 				combo.ToolStripDropDown.Show(this, below);
+				Grid hosted = combo.ToolStripDropDown.Items.OfType<ToolStripControlHost>().Select(h => h.Control).OfType<Grid>().FirstOrDefault();
+				TrackKeys(combo.ToolStripDropDown, key => hosted?.OnKeyDown(new KeyEventArgs(key)));
 				// Mono's table layout leaves a docked host at no size: give its control the popup's room.
 				foreach (ToolStripItem item in combo.ToolStripDropDown.Items)
 					if (item is ToolStripControlHost && item.Dock == DockStyle.Fill)
@@ -522,10 +526,53 @@ namespace FlexCell
 				if (index >= 0) picked(index);
 			};
 			list.MouseClick += (s, e) => pick();
-			list.KeyDown += (s, e) => { if (e.KeyCode == Keys.Return) pick(); else if (e.KeyCode == Keys.Escape) popup.Close(); };
 			popup.Closed += (s, e) => { dropList = null; BeginInvoke((Action)popup.Dispose); };
 			popup.Show(this, new Point(bounds.Left, bounds.Bottom + 1));
 			list.Focus();
+			TrackKeys(popup, key =>
+			{
+				if (key == Keys.Return) pick();
+				else list.SelectedIndex = Math.Max(0, Math.Min(list.Items.Count - 1, list.SelectedIndex + (key == Keys.Down ? 1 : -1)));
+			});
+		}
+
+		/// <summary>While the drop-down is open, Up, Down and Return go to its list or hosted grid (Mono sends
+		/// every key to an open ToolStripDropDown, which eats them); Escape stays the drop-down's own. When it
+		/// closes, the keyboard comes back to the grid.</summary>
+		private void TrackKeys(ToolStripDropDown popup, Action<Keys> handle)
+		{
+			var filter = new DropDownKeys(key =>
+			{
+				if (IsDisposed || !popup.Visible) return false;
+				handle(key);
+				return true;
+			});
+			Application.AddMessageFilter(filter);
+			ToolStripDropDownClosedEventHandler closed = null;
+			closed = (s, e) =>
+			{
+				popup.Closed -= closed;
+				Application.RemoveMessageFilter(filter);
+				// Mono keeps a drop-down with no owner item as the keyboard capture after Close (only its own
+				// Escape releases it) and reads its Handle at the next key or click: release it.
+				typeof(ToolStrip).GetProperty("KeyboardActive", BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(popup, false);
+				Focus();
+			};
+			popup.Closed += closed;
+		}
+
+		private sealed class DropDownKeys : IMessageFilter
+		{
+			private readonly Func<Keys, bool> handle;
+
+			public DropDownKeys(Func<Keys, bool> handle) { this.handle = handle; }
+
+			public bool PreFilterMessage(ref Message m)
+			{
+				const int WM_KEYDOWN = 0x100;
+				Keys key = (Keys)(int)m.WParam & Keys.KeyCode;
+				return m.Msg == WM_KEYDOWN && (key == Keys.Up || key == Keys.Down || key == Keys.Return) && handle(key);
+			}
 		}
 		#endregion
 

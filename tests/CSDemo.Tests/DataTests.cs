@@ -14,8 +14,7 @@ namespace CSDemo.Tests
 		{
 			ListBox list = Field<ListBox>(grid, "dropList");
 			list.SelectedIndex = list.Items.IndexOf(line);
-			Call(list, "OnKeyDown", new KeyEventArgs(Keys.Return));
-			Application.DoEvents();
+			LoopKey(grid, Keys.Return);
 		}
 
 		[Fact]

@@ -21,6 +21,15 @@ namespace CSDemo.Tests
 				Assert.Equal("4", grid.Cell(1, 3).Text);
 				Assert.Equal("0", grid.Cell(1, 4).Text);
 
+				// The type list by keys: from int, Up picks image; the closed list holds the keyboard no more.
+				Click(grid, 1, 2);
+				Key(grid, Keys.F2);
+				LoopKey(grid, Keys.Up);
+				LoopKey(grid, Keys.Return);
+				Assert.Equal("image", grid.Cell(1, 2).Text);
+				Assert.Equal("16", grid.Cell(1, 3).Text);
+				Assert.Null(KeyboardCapture());
+
 				Click(grid, 3, 1);
 				Type(grid, "supplierNAME");
 				var messages = Answer("OK", () => Click(grid, 3, 2));
@@ -90,6 +99,13 @@ namespace CSDemo.Tests
 				Assert.True(Field<ToolStripDropDown>(form, "dropDown").Visible);
 				Click(list, 4, 1);
 				Assert.Equal("4", grid.Cell(1, 2).Text);
+				Assert.Null(KeyboardCapture());
+				// By keys: Down moves the drop-down grid from its first row, Return runs the form's own pick.
+				Click(grid, 2, 2, 8);
+				LoopKey(grid, Keys.Down);
+				LoopKey(grid, Keys.Return);
+				Assert.Equal("2", grid.Cell(2, 2).Text);
+				Assert.False(Field<ToolStripDropDown>(form, "dropDown").Visible);
 				Bitmap bitmap = Render(form);
 				Rectangle cell = new Rectangle(101, 21, 99, 19);
 				var darkColumns = Enumerable.Range(cell.Left, cell.Width).Where(x => Count(bitmap, new Rectangle(x, cell.Top, 1, cell.Height), Dark) > 0).ToList();

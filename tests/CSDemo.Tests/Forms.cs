@@ -99,6 +99,20 @@ namespace CSDemo.Tests
 			Application.DoEvents();
 		}
 
+		/// <summary>A key as Mono's message loop hands it on: the application's message filters see it first.</summary>
+		public static void LoopKey(Control target, Keys key)
+		{
+			Message m = Message.Create(target.Handle, 0x100, (IntPtr)(int)key, IntPtr.Zero);   // WM_KEYDOWN
+			Application.FilterMessage(ref m);
+			Application.DoEvents();
+		}
+
+		/// <summary>The tool strip that Mono's message loop hands every key to (and reads the Handle of), if any.</summary>
+		public static object KeyboardCapture()
+		{
+			return typeof(Application).GetProperty("KeyboardCapture", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+		}
+
 		/// <summary>Runs the action, answering each message box it shows with the button of that text; returns their texts.</summary>
 		public static List<string> Answer(string button, Action action)
 		{

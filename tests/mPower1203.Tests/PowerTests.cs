@@ -219,6 +219,7 @@ namespace mPower1203.Tests
 				using (SerialPort end = new SerialPort(pty.DeviceEnd, 115200) { ReadTimeout = 2000 })
 				{
 					end.Open();
+					end.DiscardInBuffer();   // the detection the failed OpenPort above sent
 					Thread answer = new Thread(() =>
 					{
 						byte[] detect = new byte[6];
