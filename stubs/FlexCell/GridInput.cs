@@ -333,6 +333,7 @@ namespace FlexCell
 			if (editor.MaxLength == 0) editor.MaxLength = short.MaxValue;
 			editor.KeyPress += Editor_KeyPress;
 			editor.KeyDown += Editor_KeyDown;
+			editor.PreviewKeyDown += (s, e) => e.IsInputKey |= e.KeyCode == Keys.Tab;   // Editor_KeyDown's, not the next control's
 			if (type == CellTypeEnum.ComboBox && ComboOf(row, col).AutoComplete) editor.TextChanged += Editor_AutoComplete;
 			Controls.Add(editor);
 			editor.Focus();
@@ -418,6 +419,7 @@ namespace FlexCell
 			{
 				e.Handled = true;
 				MaskError?.Invoke(this, new MaskErrorEventArgs(editRow, editCol));
+				editor?.Focus();   // the form's message box took the keyboard
 				return;
 			}
 			char cased = CaseOf(editRow, editCol, e.KeyChar);

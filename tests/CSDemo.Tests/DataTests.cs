@@ -35,6 +35,15 @@ namespace CSDemo.Tests
 				Click(grid, 0, 3, 7);
 				Pick(grid, "(All)");
 
+				// Tab in the editor commits and moves on: 77 in the ID, Zed in the name beside it.
+				Click(grid, 2, 1);
+				Type(grid, "77");
+				LoopKey(Editor(grid), Keys.Tab);
+				Assert.Empty(Answer("OK", () => Type(grid, "Zed")));   // not into the ID's editor, whose mask refuses it
+				Key(grid, Keys.Return);
+				Assert.Equal("77", grid.Cell(2, 1).Text);
+				Assert.Equal("Zed", grid.Cell(2, 2).Text);
+
 				Menu(form, "mnuAllowUserSort");
 				Click(grid, 0, 2);
 				Assert.Equal("Alice Mutton", grid.Cell(1, 2).Text);

@@ -43,6 +43,7 @@ namespace CSDemo.Tests
 				Click(grid, 2, 3);
 				messages = Answer("OK", () => Type(grid, "7x"));
 				Assert.Equal(new[] { "长度只能输入数字。" }, messages);
+				Assert.True(Editor(grid).Focused, "the editor has the keyboard back after the form's message");
 				Key(grid, Keys.Return);
 				Assert.Equal("7", grid.Cell(2, 3).Text);
 			}

@@ -99,11 +99,13 @@ namespace CSDemo.Tests
 			Application.DoEvents();
 		}
 
-		/// <summary>A key as Mono's message loop hands it on: the application's message filters see it first.</summary>
+		/// <summary>A key as Mono's message loop hands it on: the application's message filters, then the
+		/// control's pre-processing (dialog keys such as Tab), then its KeyDown.</summary>
 		public static void LoopKey(Control target, Keys key)
 		{
 			Message m = Message.Create(target.Handle, 0x100, (IntPtr)(int)key, IntPtr.Zero);   // WM_KEYDOWN
-			Application.FilterMessage(ref m);
+			if (!Application.FilterMessage(ref m) && target.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
+				Call(target, "OnKeyDown", new KeyEventArgs(key));
 			Application.DoEvents();
 		}
 
