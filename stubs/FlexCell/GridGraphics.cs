@@ -110,6 +110,7 @@ namespace FlexCell
 			Rectangle ellipse = new Rectangle(plot.Left + (plot.Width - width) / 2, plot.Top, width, Math.Max(4, (plot.Height - depth) * 2 / 3));
 			SmoothingMode mode = g.SmoothingMode;
 			g.SmoothingMode = SmoothingMode.AntiAlias;
+			var labels = new List<Action>();   // drawn over all the slices
 			for (int d = depth; d >= 0; d--)
 			{
 				float start = -90;
@@ -124,11 +125,13 @@ namespace FlexCell
 						double angle = (start + sweep / 2) * Math.PI / 180;
 						float x = ellipse.Left + ellipse.Width / 2f + (float)Math.Cos(angle) * ellipse.Width * 0.35f;
 						float y = ellipse.Top + ellipse.Height / 2f + (float)Math.Sin(angle) * ellipse.Height * 0.35f;
-						DrawLabel(g, values[i], font, x, y + font.Height / 2);
+						double value = values[i];
+						labels.Add(() => DrawLabel(g, value, font, x, y + font.Height / 2));
 					}
 					start += sweep;
 				}
 			}
+			labels.ForEach(label => label());
 			g.SmoothingMode = mode;
 		}
 

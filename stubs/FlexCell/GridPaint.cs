@@ -263,7 +263,7 @@ namespace FlexCell
 				PaintCell(g, hdc, merge.Top, merge.Left, bounds, spills);
 			}
 			foreach (Action spill in spills) spill();
-			foreach (Point p in shown) PaintLines(g, p.Y, p.X);
+			foreach (Point p in shown) PaintLines(g, p.Y, p.X, clip);
 			g.ResetClip();
 		}
 
@@ -324,7 +324,7 @@ namespace FlexCell
 			if (row < FixedRows && col >= 1)
 			{
 				if (row == FixedRows - 1) PaintSortIndicator(g, col, bounds);
-				if (row == 0 && AllowFilter) PaintFilterButton(g, col, bounds);
+				if (row == 0 && AllowFilter) { PaintFilterButton(g, col, bounds); bounds.Width -= 14; }   // the text keeps clear of it
 			}
 			CellData data = GetData(row, col, false);
 			string text = row < FixedRows || col == 0 ? data?.Text ?? "" : DisplayText(row, col);
@@ -417,9 +417,11 @@ namespace FlexCell
 			int horizontal, vertical;
 			Place(alignment, text, out horizontal, out vertical);
 			Rectangle inner = Rectangle.Inflate(bounds, -2, -1);
+			using (Region clip = g.Clip)
 			using (StringFormat format = new StringFormat(StringFormat.GenericTypographic))
 			using (SolidBrush brush = new SolidBrush(color))
 			{
+				g.IntersectClip(bounds);   // libgdiplus does not clip centred text to its box
 				format.FormatFlags |= StringFormatFlags.MeasureTrailingSpaces | StringFormatFlags.NoWrap;
 				format.Alignment = (StringAlignment)horizontal;
 				format.LineAlignment = StringAlignment.Center;
@@ -434,6 +436,7 @@ namespace FlexCell
 					g.DrawString(line, font, brush, new RectangleF(inner.Left, y + lineHeight / 2 - font.Height, inner.Width, 2 * font.Height), format);
 					y += lineHeight;
 				}
+				g.Clip = clip;
 			}
 		}
 
@@ -495,8 +498,9 @@ namespace FlexCell
 			g.FillPolygon(Brushes.DimGray, new[] { new Point(right, bottom - size), new Point(right, bottom), new Point(right - size, bottom) });
 		}
 
-		/// <summary>Grid lines and the borders set on the cell, on its right and bottom (and left and top) edges.</summary>
-		private void PaintLines(Graphics g, int row, int col)
+		/// <summary>Grid lines and the borders set on the cell, on its right and bottom (and left and top) edges.
+		/// A left or top border on the painted area's edge goes just inside it.</summary>
+		private void PaintLines(Graphics g, int row, int col, Rectangle clip)
 		{
 			Rectangle r = CellRect(row, col);
 			Rectangle merge = MergeOf(row, col);
@@ -513,8 +517,9 @@ namespace FlexCell
 			}
 			CellData d = GetData(row, col, false);
 			if (d == null) return;
-			if (col == merge.Left) DrawBorder(g, d.Left, r.Left - 1, r.Top - 1, r.Left - 1, r.Bottom - 1, true);
-			if (row == merge.Top) DrawBorder(g, d.Top, r.Left - 1, r.Top - 1, r.Right - 1, r.Top - 1, false);
+			int left = Math.Max(r.Left - 1, clip.Left), top = Math.Max(r.Top - 1, clip.Top);
+			if (col == merge.Left) DrawBorder(g, d.Left, left, top, left, r.Bottom - 1, true);
+			if (row == merge.Top) DrawBorder(g, d.Top, left, top, r.Right - 1, top, false);
 			if (lastInRow) DrawBorder(g, d.Right, r.Right - 1, r.Top - 1, r.Right - 1, r.Bottom - 1, true);
 			if (lastInCol) DrawBorder(g, d.Bottom, r.Left - 1, r.Bottom - 1, r.Right - 1, r.Bottom - 1, false);
 			if (merge.Size == new Size(1, 1))

@@ -112,6 +112,13 @@ namespace CSDemo.Tests
 				var darkColumns = Enumerable.Range(cell.Left, cell.Width).Where(x => Count(bitmap, new Rectangle(x, cell.Top, 1, cell.Height), Dark) > 0).ToList();
 				Assert.True(darkColumns.Last() - darkColumns.First() > 20, "the cell shows the name Demo4, not the stored 4");
 
+				// The button column writes the chosen file's path; its text stays within its own cell.
+				string path = typeof(frmDemo1).Assembly.Location + ".config";
+				AnswerFile(path, () => Click(grid, 1, 5));
+				Assert.Equal(path, grid.Cell(1, 5).Text);
+				Point calendar = CellPoint(grid, 1, 4);
+				Assert.Equal(0, Count(Render(form), new Rectangle(calendar.X - 40, calendar.Y - 8, 80, 16), Dark));
+
 				var watch = System.Diagnostics.Stopwatch.StartNew();
 				var messages = Answer("OK", () => Call(form, "mnuAddData_Click", form, System.EventArgs.Empty));
 				Assert.True(watch.Elapsed.TotalSeconds < 10);

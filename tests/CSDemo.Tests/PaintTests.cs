@@ -72,6 +72,10 @@ namespace CSDemo.Tests
 				Assert.True(Placeholder(bitmap.GetPixel(left + 149, top + h - 1)));
 				// The description merged over the same rows wraps down past its first row.
 				Assert.True(Count(bitmap, new Rectangle(left + 168, top + 3 * h, 460, h), Dark) > 20);
+				// The table's left edge, a border on column 1's left, is drawn beside the fixed column.
+				int row13 = 1;
+				for (int r = 0; r < 13; r++) row13 += grid.Row(r).Height;
+				Assert.True(Dark(bitmap.GetPixel(left, row13 + h / 2)));
 			}
 		}
 
