@@ -108,20 +108,27 @@ namespace FlexCell
 					DrawTitle(g, title, line, page, count);
 					y += line.Height;
 				}
-				// The page's rows and columns get places; every other row and column none.
+				// Every printed row and column gets a place, those off the page beyond its edges, so that a
+				// merged cell (a chart) crossing a page break shows its part on each page.
 				colX = new int[cols.Count]; colW = new int[cols.Count];
 				rowY = new int[rows.Count]; rowH = new int[rows.Count];
-				int x = left;
-				foreach (int c in pageCols) { colX[c] = x; colW[c] = cols[c].Width; x += colW[c]; }
+				int x = left - Enumerable.Range(1, Math.Max(0, pageCols.FirstOrDefault() - 1)).Where(c => cols[c].Visible).Sum(c => cols[c].Width);
+				for (int c = 1; c < cols.Count; c++)
+					if (cols[c].Visible) { colX[c] = x; colW[c] = cols[c].Width; x += colW[c]; }
 				int top = y;
-				foreach (int r in headerRows.Concat(bodyRows)) { rowY[r] = y; rowH[r] = RowHeight(r); y += rowH[r]; }
+				foreach (int r in headerRows) { rowY[r] = y; rowH[r] = RowHeight(r); y += rowH[r]; }
+				Func<int, bool> printed = r => rows[r].Visible && !rows[r].Filtered;
+				int bodyTop = y, first = bodyRows.Count > 0 ? bodyRows.First() : rows.Count;
+				y -= Enumerable.Range(FixedRows, Math.Max(0, first - FixedRows)).Where(printed).Sum(r => RowHeight(r));
+				for (int r = FixedRows; r < rows.Count; r++)
+					if (printed(r)) { rowY[r] = y; rowH[r] = RowHeight(r); y += rowH[r]; }
+				int right = left + gridWidth, bottom = bodyTop + bodyRows.Sum(r => rowH[r]);
 				if (ownerDraw) dcGraphics.ScaleTransform(dpi / 96, dpi / 96);
 				IntPtr hdc = ownerDraw ? dcGraphics.GetHdc() : IntPtr.Zero;
 				try
 				{
-					Rectangle area = Rectangle.FromLTRB(left, top, x, y);
-					if (headerRows.Count > 0) PaintArea(g, hdc, headerRows.First(), headerRows.Last() + 1, pageCols.First(), pageCols.Last() + 1, area);
-					if (bodyRows.Count > 0) PaintArea(g, hdc, bodyRows.First(), bodyRows.Last() + 1, pageCols.First(), pageCols.Last() + 1, area);
+					if (headerRows.Count > 0) PaintArea(g, hdc, headerRows.First(), headerRows.Last() + 1, pageCols.First(), pageCols.Last() + 1, Rectangle.FromLTRB(left, top, right, bodyTop));
+					if (bodyRows.Count > 0) PaintArea(g, hdc, bodyRows.First(), bodyRows.Last() + 1, pageCols.First(), pageCols.Last() + 1, Rectangle.FromLTRB(left, bodyTop, right, bottom));
 				}
 				finally
 				{
@@ -166,7 +173,10 @@ namespace FlexCell
 			document.BeginPrint += (s, e) => { pages = RenderPages(150); next = 0; };
 			document.PrintPage += (s, e) =>
 			{
-				if (pages.Count > 0) e.Graphics.DrawImage(pages[next], e.PageBounds);
+				// Mono sizes PageBounds from the paper alone, upright even for a landscape page.
+				Rectangle bounds = e.PageBounds;
+				if (e.PageSettings.Landscape && bounds.Height > bounds.Width) bounds = new Rectangle(bounds.X, bounds.Y, bounds.Height, bounds.Width);
+				if (pages.Count > 0) e.Graphics.DrawImage(pages[next], bounds);
 				next++;
 				e.HasMorePages = next < pages.Count;
 			};
@@ -178,7 +188,16 @@ namespace FlexCell
 		{
 			using (PrintDocument document = Document())
 			using (PrintPreviewDialog dialog = new PrintPreviewDialog { Document = document, Width = 800, Height = 700 })
+			{
+				// Mono's preview sizes each page from the paper alone: a landscape preview gets the paper turned.
+				PageSettings settings = document.DefaultPageSettings;
+				if (settings.Landscape)
+				{
+					settings.PaperSize = new PaperSize(settings.PaperSize.PaperName, settings.PaperSize.Height, settings.PaperSize.Width);
+					settings.Landscape = false;
+				}
 				dialog.ShowDialog(FindForm());
+			}
 		}
 
 		public void Print()

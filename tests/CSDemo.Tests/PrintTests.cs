@@ -72,6 +72,31 @@ namespace CSDemo.Tests
 		}
 
 		[Fact]
+		public void ChartsPrintLandscapeAndAcrossAColumnBreak()
+		{
+			using (frmDemo5 form = new frmDemo5())
+			{
+				FlexCell.Grid grid = Grid(form);
+				Render(form);
+				var landscape = typeof(FlexCell.PageSetup).GetProperty("Landscape", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+				landscape.SetValue(grid.PageSetup, true);   // as the page setup dialog writes it back
+				Bitmap page = PreviewPages(form, "mnuPrintPreview_Click")[0];
+				Assert.True(page.Width > page.Height);
+				float scale = page.Width / 1123f;   // A4 across at 96 dpi
+				int top = (int)(2 / 2.54 * 96 * scale), gridWidth = (int)(7 * 75 * scale), left = (page.Width - gridWidth) / 2;
+				Assert.False(Blank(page, new Rectangle(left + gridWidth - (int)(20 * scale), top + (int)(40 * scale), (int)(15 * scale), (int)(30 * scale))));
+				Assert.True(Blank(page, new Rectangle(left + gridWidth + (int)(4 * scale), top, (int)(40 * scale), (int)(200 * scale))));
+
+				// Two columns a page: the pie, merged over columns 1 to 7, shows its middle on the page of columns 3 and 4.
+				landscape.SetValue(grid.PageSetup, false);
+				grid.PageSetup.RightMargin = 15;
+				Bitmap[] pages = PreviewPages(form, "mnuPrintPreview_Click");
+				scale = pages[1].Width / 794f;
+				Assert.False(Blank(pages[1], new Rectangle(0, top + (int)(150 * scale), pages[1].Width, (int)(100 * scale))));
+			}
+		}
+
+		[Fact]
 		public void DesignerPrintSendsAJobToThePrinter()
 		{
 			string output = Path.Combine(Environment.GetEnvironmentVariable("PRINTER_OUT") ?? "/tmp/standin-printer", "job.out");
