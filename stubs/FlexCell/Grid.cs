@@ -309,7 +309,7 @@ namespace FlexCell
 		public int AdditionalSettings { get { return additionalSettings; } set { additionalSettings = value; Redraw(); } }
 		private DrawModeEnum drawMode;
 		public DrawModeEnum DrawMode { get { return drawMode; } set { drawMode = value; Redraw(); } }
-		private string nullText = "";
+		private string nullText = "(Null)";
 		public string NullText { get { return nullText; } set { nullText = value; Redraw(); } }
 		private bool displayBarcodeText = true;
 		public bool DisplayBarcodeText { get { return displayBarcodeText; } set { displayBarcodeText = value; Redraw(); } }
@@ -327,7 +327,7 @@ namespace FlexCell
 		public bool MultiSelect { get; set; } = true;
 		public SelectionModeEnum SelectionMode { get; set; }
 		public bool AllowUserSort { get; set; }
-		private bool allowFilter, allowNew;
+		private bool allowFilter, allowNew = true;
 		public bool AllowFilter { get { return allowFilter; } set { allowFilter = value; if (!value) ClearFilters(); Redraw(); } }
 		public bool AllowNew { get { return allowNew; } set { allowNew = value; if (dataSource is DataTable) Rebind(); } }
 		public ClipboardDataEnum AllowUserPaste { get; set; }

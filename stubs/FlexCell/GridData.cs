@@ -24,6 +24,7 @@ namespace FlexCell
 		{
 			if (!CommitEdit() || order == SortEnum.None) return;
 			int first = FixedRows, end = EndScrollRow;
+			if (IsNewRow(end - 1)) end--;   // the new-row line stays last
 			if (end - first < 2) return;
 			var sorted = rows.GetRange(first, end - first)
 				.Select((row, index) => new { row, index, text = row.Cells[col]?.Text ?? "" }).ToList();
@@ -136,7 +137,8 @@ namespace FlexCell
 			for (int r = Math.Min(last, rows.Count - 1); r >= Math.Max(first, FixedRows); r--)
 			{
 				if (IsNewRow(r)) continue;
-				if (rows[r].DataRow != null) rows[r].DataRow.Delete();
+				// Through the view, which also drops a row that AddNew has not ended (Delete on it does nothing).
+				if (rows[r].DataRow != null) view.Cast<DataRowView>().First(item => item.Row == rows[r].DataRow).Delete();
 				else
 				{
 					rows.RemoveAt(r);
@@ -227,9 +229,10 @@ namespace FlexCell
 			}
 		}
 
-		private bool IsNewRow(int row) { return allowNew && view != null && row == rows.Count - 1 && rows[row].DataRow == null; }
+		private bool IsNewRow(int row) { return allowNew && !Locked && view != null && row == rows.Count - 1 && rows[row].DataRow == null; }
 
-		/// <summary>Builds one grid row per row of the table's view, and the new-row line when AllowNew is on.</summary>
+		/// <summary>Builds one grid row per row of the table's view, and the new-row line when AllowNew is on
+		/// and the grid can be typed into (a locked grid is for picking only).</summary>
 		private void Rebind()
 		{
 			if (view == null) return;
@@ -237,7 +240,7 @@ namespace FlexCell
 			rows.Clear();
 			rows.AddRange(headers);
 			for (int i = 0; i < view.Count; i++) rows.Add(BoundRow(view[i].Row));
-			if (allowNew) rows.Add(NewRow());
+			if (allowNew && !Locked) rows.Add(NewRow());
 			sortCol = -1;
 			if (filters.Count > 0) SetFilter(filters.Keys.First(), filters.Values.First());
 			ClampActive();
@@ -275,7 +278,7 @@ namespace FlexCell
 				case ListChangedType.ItemAdded:
 					DataRow added = view[e.NewIndex].Row;
 					if (RowOf(added) >= 0) break;
-					int at = allowNew ? rows.Count - 1 : rows.Count;
+					int at = IsNewRow(rows.Count - 1) ? rows.Count - 1 : rows.Count;
 					rows.Insert(at, BoundRow(added));
 					Redraw();
 					break;

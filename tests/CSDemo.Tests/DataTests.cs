@@ -26,12 +26,13 @@ namespace CSDemo.Tests
 				FlexCell.Grid grid = Grid(form);
 				DataTable products = Field<DataTable>(form, "productTable");
 				Assert.Equal("0", grid.Cell(1, 3).Text);
+				Assert.Equal(42, grid.Rows);   // the 40 products and the new-row line, as the form's menu is ticked
 
-				// The filter lists the category names the cells show, and keeps the matching rows.
+				// The filter lists the category names the cells show, and keeps the matching rows and the new-row line.
 				Click(grid, 0, 3, 7);
 				Pick(grid, "Seafood");
 				var shown = Enumerable.Range(1, grid.Rows - 1).Where(r => grid.Row(r).Visible).ToList();
-				Assert.Equal(new[] { 10, 13, 18, 22, 28, 29, 31, 32, 36 }, shown);
+				Assert.Equal(new[] { 10, 13, 18, 22, 28, 29, 31, 32, 36, 41 }, shown);
 				Click(grid, 0, 3, 7);
 				Pick(grid, "(All)");
 
@@ -47,21 +48,38 @@ namespace CSDemo.Tests
 				Menu(form, "mnuAllowUserSort");
 				Click(grid, 0, 2);
 				Assert.Equal("Alice Mutton", grid.Cell(1, 2).Text);
+				// Descending, the new-row line stays last, and what is typed there becomes a product.
+				Click(grid, 0, 2);
+				Assert.Equal("Zed", grid.Cell(1, 2).Text);
+				grid.Cell(41, 1).SetFocus();
+				Type(grid, "99");
+				Key(grid, Keys.Return);
+				Assert.Equal(99, products.Rows[40]["Product ID"]);
 				Menu(form, "mnuRemoveSort");
 				Assert.Equal("Chai", grid.Cell(1, 2).Text);
+				Assert.Equal("99", grid.Cell(41, 1).Text);
+				Assert.Equal("", grid.Cell(42, 1).Text);
+				grid.TopRow = 1;
 
 				Click(grid, 2, 2);
 				Assert.Equal(new[] { "您确定要删除选中的行？" }, Answer("No", () => Menu(form, "mnuDeleteRows")));
-				Assert.Equal(40, products.Rows.Count);
+				Assert.Equal(41, products.Rows.Count);
 				Answer("Yes", () => Menu(form, "mnuDeleteRows"));
-				Assert.Equal(39, products.Rows.Count);
+				Assert.Equal(40, products.Rows.Count);
 				Assert.Equal("Aniseed Syrup", grid.Cell(2, 2).Text);
 
+				// A row that 添加新行 added, not yet ended, goes too.
 				int rowsBefore = grid.Rows;
 				Menu(form, "mnuAddNew");
 				Assert.Equal(rowsBefore + 1, grid.Rows);
+				grid.Cell(grid.Rows - 2, 2).SetFocus();
+				Answer("Yes", () => Menu(form, "mnuDeleteRows"));
+				Assert.Equal(rowsBefore, grid.Rows);
+				Menu(form, "mnuAddNew");
 				grid.EndCurrentEdit();
-				Assert.Equal(40, products.Rows.Count);
+				Assert.Equal(41, products.Rows.Count);
+				grid.Cell(2, 2).SetFocus();
+				grid.TopRow = 1;
 
 				Menu(form, "mnuVerifyData");
 				Click(grid, 3, 2);

@@ -96,6 +96,7 @@ namespace CSDemo.Tests
 			{
 				Render(form);
 				FlexCell.Grid grid = Grid(form), list = Grid(form, "dropdownGrid");
+				Assert.Equal(16, list.Rows);   // the 15 demos, and no new-row line in a list that is locked for picking
 				Click(grid, 1, 2, 8);
 				Assert.True(Field<ToolStripDropDown>(form, "dropDown").Visible);
 				Click(list, 4, 1);
