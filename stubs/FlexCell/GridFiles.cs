@@ -130,23 +130,29 @@ namespace FlexCell
 		private const string FlxFilter = "FlexCell 文件 (*.flx)|*.flx|所有文件 (*.*)|*.*";
 		private const string XmlFilter = "XML 文件 (*.xml)|*.xml|所有文件 (*.*)|*.*";
 
-		public bool SaveFile(string path) { return Save(ChoosePath(path, true, FlxFilter), p => ToXml().Save(p)); }
-		public bool ExportToXML(string path) { return Save(ChoosePath(path, true, XmlFilter), p => ToXml().Save(p)); }
+		public bool SaveFile(string path) { return Guarded(ChoosePath(path, true, FlxFilter), p => ToXml().Save(p)); }
+		public bool ExportToXML(string path) { return Guarded(ChoosePath(path, true, XmlFilter), p => ToXml().Save(p)); }
 		public bool OpenFile(string path) { return Load(ChoosePath(path, false, FlxFilter)); }
 		public bool LoadFromXML(string path) { return Load(ChoosePath(path, false, XmlFilter)); }
 
-		private bool Load(string path)
-		{
-			if (path == null) return false;
-			FromXml(XDocument.Load(path));
-			return true;
-		}
+		private bool Load(string path) { return Guarded(path, p => FromXml(XDocument.Load(p))); }
 
-		private static bool Save(string path, Action<string> write)
+		/// <summary>Reads or writes the file: one that can't be read, isn't a grid sheet or can't be written says why
+		/// in a message box and gives false, as does a cancelled dialog (no path).</summary>
+		private static bool Guarded(string path, Action<string> work)
 		{
 			if (path == null) return false;
-			write(path);
-			return true;
+			try
+			{
+				work(path);
+				return true;
+			}
+			catch (Exception ex) when (ex is IOException || ex is InvalidDataException || ex is UnauthorizedAccessException || ex is System.Xml.XmlException
+				|| ex is FormatException || ex is ArgumentException || ex is NotSupportedException || ex is OverflowException)
+			{
+				MessageBox.Show(path + "\n" + ex.Message, "FlexCell", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return false;
+			}
 		}
 		#endregion
 
@@ -157,7 +163,7 @@ namespace FlexCell
 
 		public bool ExportToCSV(string path, bool withFixedRow, bool withFixedCol)
 		{
-			return Save(ChoosePath(path, true, "CSV 文件 (*.csv)|*.csv"), p =>
+			return Guarded(ChoosePath(path, true, "CSV 文件 (*.csv)|*.csv"), p =>
 			{
 				var lines = OutRows(withFixedRow).Select(r => string.Join(",", OutCols(withFixedCol).Select(c =>
 				{
@@ -170,7 +176,7 @@ namespace FlexCell
 
 		public bool ExportToExcel(string path, bool withFixedRow, bool withFixedCol)
 		{
-			return Save(ChoosePath(path, true, "Excel 文件 (*.xls)|*.xls"), p =>
+			return Guarded(ChoosePath(path, true, "Excel 文件 (*.xls)|*.xls"), p =>
 			{
 				XNamespace ss = "urn:schemas-microsoft-com:office:spreadsheet";
 				List<int> outRows = OutRows(withFixedRow).ToList(), outCols = OutCols(withFixedCol).ToList();
@@ -202,7 +208,7 @@ namespace FlexCell
 
 		public bool ExportToHTML(string path)
 		{
-			return Save(ChoosePath(path, true, "HTML 文件 (*.htm;*.html)|*.htm;*.html"), p =>
+			return Guarded(ChoosePath(path, true, "HTML 文件 (*.htm;*.html)|*.htm;*.html"), p =>
 			{
 				var html = new StringBuilder("<!DOCTYPE html>\n<html><head><meta charset=\"utf-8\"></head><body>\n<table border=\"1\" cellspacing=\"0\" style=\"border-collapse:collapse\">\n");
 				foreach (int r in OutRows(true))
@@ -231,7 +237,7 @@ namespace FlexCell
 		/// <summary>The printed pages, each as an image, in a small PDF titled PageSetup.DocumentName.</summary>
 		public bool ExportToPDF(string path)
 		{
-			return Save(ChoosePath(path, true, "PDF 文件 (*.pdf)|*.pdf"), p =>
+			return Guarded(ChoosePath(path, true, "PDF 文件 (*.pdf)|*.pdf"), p =>
 			{
 				List<Bitmap> pages = RenderPages(150);
 				try { WritePdf(p, pages, PageSetup.DocumentName); }

@@ -162,6 +162,8 @@ namespace FlexCell
 				BarcodeTypeEnum type = GetData(row, col).BarcodeType;
 				string data = type == BarcodeTypeEnum.Ean128 ? text.Replace("\\F", "\u00f1") : text;
 				EncodingOptions options = type == BarcodeTypeEnum.Ean128 ? new Code128EncodingOptions { GS1Format = true } : new EncodingOptions();
+				if (type >= BarcodeTypeEnum.Code128A && type <= BarcodeTypeEnum.Code128C)   // each in its own code set
+					options = new Code128EncodingOptions { ForceCodeset = (Code128EncodingOptions.Codesets)(type - BarcodeTypeEnum.Code128A) };
 				options.PureBarcode = true;
 				options.Margin = 0;
 				BarcodeFormat format = type == BarcodeTypeEnum.Ean13 ? BarcodeFormat.EAN_13 : type == BarcodeTypeEnum.Code39 ? BarcodeFormat.CODE_39
@@ -175,7 +177,7 @@ namespace FlexCell
 				float left0 = inner.Left + (inner.Width - barWidth) / 2f;
 				for (int x = 0; x < bars.Width; x++)
 					if (bars[x, 0]) g.FillRectangle(Brushes.Black, left0 + x * unit, inner.Top, unit, inner.Height - textHeight);
-				if (DisplayBarcodeText) DrawText(g, text, font, Color.Black, new Rectangle(inner.Left, inner.Bottom - textHeight, inner.Width, textHeight), AlignmentEnum.CenterCenter, false);
+				if (DisplayBarcodeText) DrawText(g, type == BarcodeTypeEnum.Ean128 ? text.Replace("\\F", "") : text, font, Color.Black, new Rectangle(inner.Left, inner.Bottom - textHeight, inner.Width, textHeight), AlignmentEnum.CenterCenter, false);
 				return true;
 			}
 			catch (ArgumentException) { return false; }

@@ -48,6 +48,17 @@ namespace CSDemo.Tests
 				Assert.Equal(System.Drawing.Color.Gold.ToArgb(), grid.Cell(2, 1).BackColor.ToArgb());
 				Assert.False(GridLineAt(form, 4));   // the merge came back
 				Assert.True(GridLineAt(form, 3));
+
+				// A file that isn't a grid sheet, isn't XML or can't be written is refused with a message; the sheet stays.
+				string notGrid = TempPath(".xml"), notXml = TempPath(".xml");
+				File.WriteAllText(notGrid, "<root/>");
+				File.WriteAllText(notXml, "not xml");
+				Assert.Contains("Not a grid file.", Answer("OK", () => AnswerFile(notGrid, () => Menu(form, "mnuLoadFromXML"))).Single());
+				Assert.Single(Answer("OK", () => AnswerFile(notXml, () => Menu(form, "mnuLoadFromXML"))));
+				Assert.DoesNotContain("保存成功。", Answer("OK", () => AnswerFile("/proc/csdemo.flx", () => Menu(form, "mnuSave"))).Single());
+				Assert.Equal("Apple", grid.Cell(2, 1).Text);
+				File.Delete(notGrid);
+				File.Delete(notXml);
 			}
 			File.Delete(path);
 		}

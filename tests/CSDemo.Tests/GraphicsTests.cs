@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using ZXing;
@@ -47,6 +48,23 @@ namespace CSDemo.Tests
 				};
 				Assert.Equal("1234567890128", reader.Decode(cut(Rectangle.Inflate(ean13, -2, -2)))?.Text);
 				Assert.Equal("http://www.sample.example", reader.Decode(cut(Rectangle.Inflate(qr, -2, -2)))?.Text);
+				// Each CODE128 cell is encoded in its own code set: its bars open with Start A, B or C (module widths).
+				FlexCell.Grid grid = Grid(form);
+				System.Func<int, string> startCode = row =>
+				{
+					Point p = CellPoint(grid, row, 2);
+					int x = p.X - grid.Column(2).Width / 2, y = p.Y - 8;
+					while (!Dark(bitmap.GetPixel(x, y))) x++;
+					var runs = new System.Collections.Generic.List<int>();
+					for (bool dark = true; runs.Count < 6; dark = !dark)
+					{
+						int start = x;
+						while (Dark(bitmap.GetPixel(x, y)) == dark) x++;
+						runs.Add(x - start);
+					}
+					return string.Concat(runs.Select(run => run / runs.Min()));
+				};
+				Assert.Equal(new[] { "211412", "211214", "211232" }, new[] { startCode(3), startCode(4), startCode(5) });
 				int withText = Count(bitmap, ean13, Dark);
 				Call(form, "mnuDisplayBarcodeText_Click", form, System.EventArgs.Empty);
 				Assert.NotEqual(withText, Count(Render(form), ean13, Dark));
