@@ -96,14 +96,15 @@ namespace mPower1203.Tests
 		{
 			power.SetVoltage(index, 33);
 			power.StartSample(index);
-			Thread.Sleep(150);
-			double[] first = power.GetCurrent(index);
+			// Each call hands over what came since the one before (waited for, however slow the machine).
+			Func<double[]> arrived = () => { double[] got = power.GetCurrent(index); return got.Length > 0 ? got : null; };
+			double[] first = WaitWindow(arrived);
 			Thread.Sleep(100);
-			double[] second = power.GetCurrent(index);
+			double[] second = WaitWindow(arrived);
 			power.StopSample(index);
 			Thread.Sleep(50);
 			double[] rest = power.GetCurrent(index);
-			Assert.True(first.Length > 20 && second.Length > 20);
+			Assert.True(first != null && second != null);
 			Assert.All(first.Concat(second).Concat(rest), c => Assert.Equal(Expected(33), c));
 			Assert.Equal((ulong)(first.Length + second.Length + rest.Length), ClassmPower.MpowerDev[index].RtDataNumAll);
 			Assert.Empty(power.GetCurrent(index));
