@@ -229,10 +229,13 @@ namespace FlexCell
 			}
 		}
 
-		private bool IsNewRow(int row) { return allowNew && !Locked && view != null && row == rows.Count - 1 && rows[row].DataRow == null; }
+		/// <summary>Whether a bound grid ends in the new-row line: AllowNew on a grid that can be typed into
+		/// (a locked grid is for picking only).</summary>
+		private bool HasNewRowLine { get { return allowNew && !Locked && view != null; } }
 
-		/// <summary>Builds one grid row per row of the table's view, and the new-row line when AllowNew is on
-		/// and the grid can be typed into (a locked grid is for picking only).</summary>
+		private bool IsNewRow(int row) { return HasNewRowLine && row == rows.Count - 1 && rows[row].DataRow == null; }
+
+		/// <summary>Builds one grid row per row of the table's view, and the new-row line.</summary>
 		private void Rebind()
 		{
 			if (view == null) return;
@@ -240,7 +243,7 @@ namespace FlexCell
 			rows.Clear();
 			rows.AddRange(headers);
 			for (int i = 0; i < view.Count; i++) rows.Add(BoundRow(view[i].Row));
-			if (allowNew && !Locked) rows.Add(NewRow());
+			if (HasNewRowLine) rows.Add(NewRow());
 			sortCol = -1;
 			if (filters.Count > 0) SetFilter(filters.Keys.First(), filters.Values.First());
 			ClampActive();

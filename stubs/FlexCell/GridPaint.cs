@@ -54,7 +54,7 @@ namespace FlexCell
 			int m = rows.Count, frozen = Math.Min(FrozenBottomRows, Math.Max(0, m - FixedRows));
 			rowY = new int[m]; rowH = new int[m];
 			int y = border;
-			for (int r = 0; r < m; r++) rowH[r] = rows[r].Visible && !rows[r].Filtered ? RowHeight(r) : 0;
+			for (int r = 0; r < m; r++) rowH[r] = RowShown(r) ? RowHeight(r) : 0;
 			for (int r = 0; r < Math.Min(FixedRows, m); r++) { rowY[r] = y; y += rowH[r]; }
 			fixedHeight = y;
 			for (int r = FixedRows; r < TopRow && r < m - frozen; r++) y -= rowH[r];
@@ -268,6 +268,9 @@ namespace FlexCell
 		}
 
 		private bool IsFixed(int row, int col) { return row < FixedRows || col == 0; }
+
+		/// <summary>A row that is neither hidden nor filtered out: it gets a place on screen and on paper.</summary>
+		private bool RowShown(int row) { return rows[row].Visible && !rows[row].Filtered; }
 
 		internal Rectangle SelectionBounds()
 		{

@@ -22,7 +22,7 @@ namespace FlexCell
 			int lastCol = PageSetup.PrintColumns > 0 ? Math.Min(PageSetup.PrintColumns, cols.Count - 1) : cols.Count - 1;
 			headerRows = PageSetup.PrintFixedRow ? Enumerable.Range(0, FixedRows).Where(r => rows[r].Visible).ToList() : new List<int>();
 			int headerHeight = headerRows.Sum(r => RowHeight(r));
-			var bodyRows = Enumerable.Range(FixedRows, Math.Max(0, lastRow - FixedRows + 1)).Where(r => rows[r].Visible && !rows[r].Filtered).ToList();
+			var bodyRows = Enumerable.Range(FixedRows, Math.Max(0, lastRow - FixedRows + 1)).Where(RowShown).ToList();
 			var printCols = Enumerable.Range(1, Math.Max(0, lastCol)).Where(c => cols[c].Visible).ToList();
 			var colBands = Bands(printCols, c => cols[c].Width, area.Width);
 			var rowBands = Bands(bodyRows, r => RowHeight(r), area.Height - titlesHeight - headerHeight);
@@ -117,11 +117,10 @@ namespace FlexCell
 					if (cols[c].Visible) { colX[c] = x; colW[c] = cols[c].Width; x += colW[c]; }
 				int top = y;
 				foreach (int r in headerRows) { rowY[r] = y; rowH[r] = RowHeight(r); y += rowH[r]; }
-				Func<int, bool> printed = r => rows[r].Visible && !rows[r].Filtered;
 				int bodyTop = y, first = bodyRows.Count > 0 ? bodyRows.First() : rows.Count;
-				y -= Enumerable.Range(FixedRows, Math.Max(0, first - FixedRows)).Where(printed).Sum(r => RowHeight(r));
+				y -= Enumerable.Range(FixedRows, Math.Max(0, first - FixedRows)).Where(RowShown).Sum(r => RowHeight(r));
 				for (int r = FixedRows; r < rows.Count; r++)
-					if (printed(r)) { rowY[r] = y; rowH[r] = RowHeight(r); y += rowH[r]; }
+					if (RowShown(r)) { rowY[r] = y; rowH[r] = RowHeight(r); y += rowH[r]; }
 				int right = left + gridWidth, bottom = bodyTop + bodyRows.Sum(r => rowH[r]);
 				if (ownerDraw) dcGraphics.ScaleTransform(dpi / 96, dpi / 96);
 				IntPtr hdc = ownerDraw ? dcGraphics.GetHdc() : IntPtr.Zero;
