@@ -206,7 +206,7 @@ namespace FlexCell
 			get { return dataSource; }
 			set
 			{
-				if (view != null) view.ListChanged -= View_ListChanged;
+				if (view != null) { view.ListChanged -= View_ListChanged; ListManager.PositionChanged -= ListManager_PositionChanged; }
 				dataSource = value;
 				DataTable table = value as DataTable;
 				if (table == null) return;
@@ -214,6 +214,7 @@ namespace FlexCell
 				ListManager = (CurrencyManager)BindingContext[table];
 				view = (DataView)ListManager.List;
 				view.ListChanged += View_ListChanged;
+				ListManager.PositionChanged += ListManager_PositionChanged;
 				Cols = table.Columns.Count + 1;
 				for (int c = 0; c < table.Columns.Count; c++)
 				{
@@ -303,6 +304,14 @@ namespace FlexCell
 					Rebind();
 					break;
 			}
+		}
+
+		/// <summary>A bound grid follows its list manager: when the position moves (AddNew moves it to the added row), the active row moves there.</summary>
+		private void ListManager_PositionChanged(object sender, EventArgs e)
+		{
+			int position = ListManager.Position;
+			int row = position >= 0 && position < view.Count ? RowOf(view[position].Row) : -1;
+			if (row >= FixedRows && row != activeRow) MoveTo(row, Math.Max(activeCol, 1));
 		}
 
 		private bool IsPending(DataRow dataRow)

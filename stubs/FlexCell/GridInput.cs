@@ -322,7 +322,7 @@ namespace FlexCell
 					if (ComboOf(row, col).Locked || ComboOf(row, col).ToolStripDropDown != null || dropDown) { OpenCombo(row, col, bounds); return; }
 					break;
 			}
-			if (first.HasValue && !MaskAccepts(row, col, "", 0, first.Value)) { MaskError?.Invoke(this, new MaskErrorEventArgs(row, col)); return; }
+			if (first.HasValue && !MaskAccepts(row, col, "", 0, first.Value)) { MaskError?.Invoke(this, new MaskErrorEventArgs(row, col)); Focus(); return; }   // the form's message box took the keyboard
 			editor = new TextBox
 			{
 				BorderStyle = System.Windows.Forms.BorderStyle.None, Font = CellFont(row, col), Bounds = Rectangle.Inflate(bounds, -2, -2),

@@ -38,6 +38,8 @@ namespace CSDemo.Tests
 
 				// Tab in the editor commits and moves on: 77 in the ID, Zed in the name beside it.
 				Click(grid, 2, 1);
+				Assert.Equal(new[] { "[产品编号] 列只能输入数字。" }, Answer("OK", () => Type(grid, "a")));
+				Assert.True(grid.Focused, "the grid has the keyboard back after the form's message");
 				Type(grid, "77");
 				LoopKey(Editor(grid), Keys.Tab);
 				Assert.Empty(Answer("OK", () => Type(grid, "Zed")));   // not into the ID's editor, whose mask refuses it
@@ -68,11 +70,14 @@ namespace CSDemo.Tests
 				Assert.Equal(40, products.Rows.Count);
 				Assert.Equal("Aniseed Syrup", grid.Cell(2, 2).Text);
 
-				// A row that 添加新行 added, not yet ended, goes too.
+				// 添加新行 makes the added row the active one, which takes what is typed; not yet ended, it can be deleted.
 				int rowsBefore = grid.Rows;
 				Menu(form, "mnuAddNew");
 				Assert.Equal(rowsBefore + 1, grid.Rows);
-				grid.Cell(grid.Rows - 2, 2).SetFocus();
+				Assert.Equal(grid.Rows - 2, grid.ActiveCell.Row);
+				Type(grid, "Widget");
+				Key(grid, Keys.Return);
+				Assert.Equal("Widget", grid.Cell(grid.Rows - 2, 2).Text);
 				Answer("Yes", () => Menu(form, "mnuDeleteRows"));
 				Assert.Equal(rowsBefore, grid.Rows);
 				Menu(form, "mnuAddNew");

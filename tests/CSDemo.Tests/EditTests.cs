@@ -46,6 +46,10 @@ namespace CSDemo.Tests
 				Assert.True(Editor(grid).Focused, "the editor has the keyboard back after the form's message");
 				Key(grid, Keys.Return);
 				Assert.Equal("7", grid.Cell(2, 3).Text);
+				// Refused as the first key, before any editor opens: the grid takes the keyboard back.
+				Click(grid, 10, 1);
+				Assert.Equal(new[] { "列名只能输入字母和数字。" }, Answer("OK", () => Type(grid, "-")));
+				Assert.True(grid.Focused, "the grid has the keyboard back after the form's message");
 			}
 		}
 
