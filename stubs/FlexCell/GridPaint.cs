@@ -263,6 +263,8 @@ namespace FlexCell
 				PaintCell(g, hdc, merge.Top, merge.Left, bounds, spills);
 			}
 			foreach (Action spill in spills) spill();
+			// A page is drawn scaled: a border on the area's left or top edge keeps its whole width there.
+			if (printing) g.SetClip(Rectangle.FromLTRB(clip.Left - 1, clip.Top - 1, clip.Right, clip.Bottom));
 			foreach (Point p in shown) PaintLines(g, p.Y, p.X, clip);
 			g.ResetClip();
 		}
@@ -523,8 +525,8 @@ namespace FlexCell
 			int left = Math.Max(r.Left - 1, clip.Left), top = Math.Max(r.Top - 1, clip.Top);
 			if (col == merge.Left) DrawBorder(g, d.Left, left, top, left, r.Bottom - 1, true);
 			if (row == merge.Top) DrawBorder(g, d.Top, left, top, r.Right - 1, top, false);
-			if (lastInRow) DrawBorder(g, d.Right, r.Right - 1, r.Top - 1, r.Right - 1, r.Bottom - 1, true);
-			if (lastInCol) DrawBorder(g, d.Bottom, r.Left - 1, r.Bottom - 1, r.Right - 1, r.Bottom - 1, false);
+			if (lastInRow) DrawBorder(g, d.Right, r.Right - 1, top, r.Right - 1, r.Bottom - 1, true);
+			if (lastInCol) DrawBorder(g, d.Bottom, left, r.Bottom - 1, r.Right - 1, r.Bottom - 1, false);
 			if (merge.Size == new Size(1, 1))
 			{
 				DrawBorder(g, d.DiagonalUp, r.Left, r.Bottom - 1, r.Right - 1, r.Top, false);

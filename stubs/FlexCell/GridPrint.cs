@@ -195,6 +195,9 @@ namespace FlexCell
 					settings.PaperSize = new PaperSize(settings.PaperSize.PaperName, settings.PaperSize.Height, settings.PaperSize.Width);
 					settings.Landscape = false;
 				}
+				// Mono's preview only writes "do print here" for its toolbar's print button: it prints as Print does.
+				ToolBar bar = dialog.Controls.OfType<ToolBar>().FirstOrDefault();
+				if (bar != null) bar.ButtonClick += (s, e) => { if (e.Button == bar.Buttons[0]) Print(); };
 				dialog.ShowDialog(FindForm());
 			}
 		}

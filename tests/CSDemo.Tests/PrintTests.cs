@@ -97,17 +97,57 @@ namespace CSDemo.Tests
 		}
 
 		[Fact]
-		public void DesignerPrintSendsAJobToThePrinter()
+		public void PictureTablesLeftBorderIsOnThePage()
+		{
+			using (frmDemo6 form = new frmDemo6())
+			{
+				Bitmap page = PreviewPages(form, "mnuPrintPreview_Click")[0];
+				// The picture and the table both start in column 1: the leftmost ink is the table's left border, a line down its rows.
+				int left = Enumerable.Range(0, page.Width).First(x => !Blank(page, new Rectangle(x, 0, 1, page.Height)));
+				float scale = page.Width / 794f;   // A4 at 96 dpi
+				Assert.True(Count(page, new Rectangle(left, 0, 3, page.Height), Dark) > 11 * 20 * scale * 0.8, "the table's left border is printed down rows 12 to 22");
+			}
+		}
+
+		/// <summary>Runs the action and waits for the stand-in printer to write its job.</summary>
+		private static bool Printed(Action action)
 		{
 			string output = Path.Combine(Environment.GetEnvironmentVariable("PRINTER_OUT") ?? "/tmp/standin-printer", "job.out");
 			File.Delete(output);
+			action();
+			for (int i = 0; i < 100 && !File.Exists(output); i++) System.Threading.Thread.Sleep(100);
+			return File.Exists(output);
+		}
+
+		[Fact]
+		public void DesignerPrintSendsAJobToThePrinter()
+		{
 			using (frmDemo2 form = new frmDemo2())
 			{
 				Render(form);
-				Assert.Empty(Answer("OK", () => Call(form, "mnuPrint_Click", form, EventArgs.Empty)));
+				Assert.True(Printed(() => Assert.Empty(Answer("OK", () => Call(form, "mnuPrint_Click", form, EventArgs.Empty)))), "the stand-in printer wrote the job");
 			}
-			for (int i = 0; i < 100 && !File.Exists(output); i++) System.Threading.Thread.Sleep(100);
-			Assert.True(File.Exists(output), "the stand-in printer wrote the job");
+		}
+
+		[Fact]
+		public void ChartsPrintFromThePreviewsPrintButton()
+		{
+			using (frmDemo5 form = new frmDemo5())
+			{
+				Render(form);
+				Timer timer = new Timer { Interval = 50 };
+				timer.Tick += (s, e) =>
+				{
+					PrintPreviewDialog dialog = Application.OpenForms.OfType<PrintPreviewDialog>().FirstOrDefault();
+					if (dialog == null) return;
+					timer.Stop();
+					ToolBar bar = dialog.Controls.OfType<ToolBar>().First();
+					Call(bar, "OnButtonClick", new ToolBarButtonClickEventArgs(bar.Buttons[0]));
+					dialog.Close();
+				};
+				timer.Start();
+				Assert.True(Printed(() => Call(form, "mnuPrintPreview_Click", form, EventArgs.Empty)), "the preview's print button sent the job");
+			}
 		}
 	}
 }
