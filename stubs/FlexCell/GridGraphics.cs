@@ -122,9 +122,12 @@ namespace FlexCell
 						g.FillPie(brush, ellipse.X, ellipse.Y + d, ellipse.Width, ellipse.Height, start, sweep);
 					if (d == 0 && chart.DisplayDataLabels && sweep > 0)
 					{
-						double angle = (start + sweep / 2) * Math.PI / 180;
-						float x = ellipse.Left + ellipse.Width / 2f + (float)Math.Cos(angle) * ellipse.Width * 0.35f;
-						float y = ellipse.Top + ellipse.Height / 2f + (float)Math.Sin(angle) * ellipse.Height * 0.35f;
+						// FillPie's angles are true angles from the centre: the label goes on the ray through the
+						// middle of the sweep, at 0.7 of the way to the ellipse's edge.
+						double angle = (start + sweep / 2) * Math.PI / 180, a = ellipse.Width / 2.0, b = ellipse.Height / 2.0;
+						double reach = 0.7 * a * b / Math.Sqrt(Math.Pow(b * Math.Cos(angle), 2) + Math.Pow(a * Math.Sin(angle), 2));
+						float x = ellipse.Left + (float)(a + Math.Cos(angle) * reach);
+						float y = ellipse.Top + (float)(b + Math.Sin(angle) * reach);
 						double value = values[i];
 						labels.Add(() => DrawLabel(g, value, font, x, y + font.Height / 2));
 					}
@@ -174,9 +177,17 @@ namespace FlexCell
 				int barWidth = StretchBarcode ? inner.Width : Math.Min(inner.Width, bars.Width * Math.Max(1, inner.Width / Math.Max(1, bars.Width) / 2 + 1));
 				if (!StretchBarcode && bars.Width * 2 <= inner.Width) barWidth = bars.Width * Math.Max(1, Math.Min(3, inner.Width / bars.Width));
 				float unit = (float)barWidth / bars.Width;
-				float left0 = inner.Left + (inner.Width - barWidth) / 2f;
-				for (int x = 0; x < bars.Width; x++)
-					if (bars[x, 0]) g.FillRectangle(Brushes.Black, left0 + x * unit, inner.Top, unit, inner.Height - textHeight);
+				float left0 = inner.Left + (inner.Width - barWidth) / 2;   // whole pixels: whole-pixel modules stay sharp
+				// Stretched, a module is a fraction of pixels: each bar is one shape with smoothed edges, so that
+				// bars and spaces keep their widths' ratios.
+				SmoothingMode mode = g.SmoothingMode;
+				g.SmoothingMode = SmoothingMode.AntiAlias;
+				for (int x = 0, end; x < bars.Width; x = end)
+				{
+					for (end = x + 1; end < bars.Width && bars[end, 0] == bars[x, 0]; end++) { }
+					if (bars[x, 0]) g.FillRectangle(Brushes.Black, left0 + x * unit, inner.Top, (end - x) * unit, inner.Height - textHeight);
+				}
+				g.SmoothingMode = mode;
 				if (DisplayBarcodeText) DrawText(g, type == BarcodeTypeEnum.Ean128 ? text.Replace("\\F", "") : text, font, Color.Black, new Rectangle(inner.Left, inner.Bottom - textHeight, inner.Width, textHeight), AlignmentEnum.CenterCenter, false);
 				return true;
 			}
