@@ -12,25 +12,34 @@ namespace CSDemo.Tests
 	/// <summary>The printed pages, taken from the preview the forms' own menu items open; the stand-in printer.</summary>
 	public class PrintTests
 	{
-		/// <summary>Runs a form's print-preview item and returns the pages its dialog's document prints.</summary>
-		private static Bitmap[] PreviewPages(Form form, string item)
+		/// <summary>Runs a form's print-preview item, acts on its dialog once it shows, and closes it.</summary>
+		private static void OnPreview(Form form, string item, Action<PrintPreviewDialog> act)
 		{
 			Render(form);
-			Bitmap[] pages = null;
 			Timer timer = new Timer { Interval = 50 };
 			timer.Tick += (s, e) =>
 			{
 				PrintPreviewDialog dialog = Application.OpenForms.OfType<PrintPreviewDialog>().FirstOrDefault();
 				if (dialog == null) return;
 				timer.Stop();
-				PreviewPrintController controller = new PreviewPrintController();
-				dialog.Document.PrintController = controller;
-				dialog.Document.Print();
-				pages = controller.GetPreviewPageInfo().Select(p => new Bitmap(p.Image)).ToArray();
+				act(dialog);
 				dialog.Close();
 			};
 			timer.Start();
 			Call(form, item, form, EventArgs.Empty);
+		}
+
+		/// <summary>Runs a form's print-preview item and returns the pages its dialog's document prints.</summary>
+		private static Bitmap[] PreviewPages(Form form, string item)
+		{
+			Bitmap[] pages = null;
+			OnPreview(form, item, dialog =>
+			{
+				PreviewPrintController controller = new PreviewPrintController();
+				dialog.Document.PrintController = controller;
+				dialog.Document.Print();
+				pages = controller.GetPreviewPageInfo().Select(p => new Bitmap(p.Image)).ToArray();
+			});
 			return pages;
 		}
 
@@ -134,19 +143,11 @@ namespace CSDemo.Tests
 		{
 			using (frmDemo5 form = new frmDemo5())
 			{
-				Render(form);
-				Timer timer = new Timer { Interval = 50 };
-				timer.Tick += (s, e) =>
+				Assert.True(Printed(() => OnPreview(form, "mnuPrintPreview_Click", dialog =>
 				{
-					PrintPreviewDialog dialog = Application.OpenForms.OfType<PrintPreviewDialog>().FirstOrDefault();
-					if (dialog == null) return;
-					timer.Stop();
 					ToolBar bar = dialog.Controls.OfType<ToolBar>().First();
 					Call(bar, "OnButtonClick", new ToolBarButtonClickEventArgs(bar.Buttons[0]));
-					dialog.Close();
-				};
-				timer.Start();
-				Assert.True(Printed(() => Call(form, "mnuPrintPreview_Click", form, EventArgs.Empty)), "the preview's print button sent the job");
+				})), "the preview's print button sent the job");
 			}
 		}
 	}
