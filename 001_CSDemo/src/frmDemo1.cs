@@ -51,13 +51,14 @@ namespace CSDemo
         }
 
         /// <summary>
-        /// The header icons are disposed on both the Dispose and finalizer paths. Only the designer
-        /// components depend on the disposing flag.
+        /// The header icons, once Load has set them, are disposed on both the Dispose and finalizer
+        /// paths. Only the designer components and the drop-down, with its hosted grid, depend on
+        /// the disposing flag.
         /// </summary>
         protected override void Dispose(bool disposing) 
         {
-            m_IconNote.Dispose();
-            m_IconEarth.Dispose();
+            m_IconNote?.Dispose();
+            m_IconEarth?.Dispose();
 
             if( disposing )
             {
@@ -65,6 +66,7 @@ namespace CSDemo
                 {
                     components.Dispose();
                 }
+                dropDown.Dispose();
             }
             base.Dispose( disposing );
         }

@@ -13,8 +13,8 @@ namespace CSDemo {
 		protected override void Dispose(bool disposing) {
 			// Both icons are released before the designer components and the base form are
 			// disposed.
-			this.m_IconKey.Dispose();
-			this.m_IconEdit.Dispose();
+			this.m_IconKey?.Dispose();
+			this.m_IconEdit?.Dispose();
 			if (disposing
 					&& components != null) {
 				components.Dispose();

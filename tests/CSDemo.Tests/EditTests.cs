@@ -12,6 +12,8 @@ namespace CSDemo.Tests
 		[Fact]
 		public void TableDesignerSetsTheTypesLengthAndRefusesADuplicateName()
 		{
+			// Disposed without ever being shown, so Load never set the icons.
+			new frmDemo4().Dispose();
 			using (frmDemo4 form = new frmDemo4())
 			{
 				Render(form);
@@ -96,6 +98,8 @@ namespace CSDemo.Tests
 		[Fact]
 		public void CellTypesComboPicksFromTheDropDownGridAndAddsFiveThousandRows()
 		{
+			// Disposed without ever being shown, so Load never set the header icons.
+			new frmDemo1().Dispose();
 			using (frmDemo1 form = new frmDemo1())
 			{
 				Render(form);
