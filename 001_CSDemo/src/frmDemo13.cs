@@ -137,7 +137,7 @@ namespace CSDemo
 					grid1.AddItem(dragged1.Text, true);
 
 					grid1.Range(grid1.Rows - 1, 1, grid1.Rows - 1, grid1.Cols - 1).BackColor = Color.White;
-					grid1.Range(grid1.Rows - 1, 1, grid1.Rows - 1, grid1.Cols - 1).set_Borders(EdgeEnum.Horizontal | EdgeEnum.Vertical, LineStyleEnum.Light);
+					grid1.Range(grid1.Rows - 1, 1, grid1.Rows - 1, grid1.Cols - 1).set_Borders(EdgeEnum.Box | EdgeEnum.Horizontal | EdgeEnum.Vertical, LineStyleEnum.Light);
 
 					grid1.Cell(grid1.Rows - 1, 1).EnsureVisible();
 
