@@ -1,5 +1,5 @@
 // Example: drives an mPower1203 on a serial port through ClassmPower.
-//   dotnet run --project 002_mPower1203/example -- <port> [voltage in 0.1 V] [window ms] [wave file]
+//   dotnet run --project mPower1203/example -- <port> [voltage in 0.1 V] [window ms] [wave file]
 using System;
 using System.Text;
 using System.Threading;
