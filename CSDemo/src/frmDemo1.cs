@@ -279,7 +279,7 @@ namespace CSDemo
                 dropDown.Close();
                 // The stored value is the hidden ID. The combo set up in Load maps it to the name
                 // through ValueMember and DisplayMember.
-                grid1.ComboBox(grid1.ActiveCell.Col).Value = (Object)dropdownGrid.Cell(dropdownGrid.ActiveCell.Row, "ID").IntegerValue;
+                grid1.ComboBox(grid1.ActiveCell.Col).Value = dropdownGrid.Cell(dropdownGrid.ActiveCell.Row, "ID").IntegerValue;
             }
         }
 
@@ -289,15 +289,15 @@ namespace CSDemo
             if (e.KeyCode == Keys.Return && dropdownGrid.ActiveCell.Row > 0)
             {
                 dropDown.Close();
-                grid1.ComboBox(grid1.ActiveCell.Col).Value = (Object)dropdownGrid.Cell(dropdownGrid.ActiveCell.Row, "ID").IntegerValue;
+                grid1.ComboBox(grid1.ActiveCell.Col).Value = dropdownGrid.Cell(dropdownGrid.ActiveCell.Row, "ID").IntegerValue;
             }
         }
 
         private void frmDemo1_Load(object sender, System.EventArgs e)
         {
             // The icons are loaded here, before any header cell is drawn by grid1_OwnerDrawCell.
-            m_IconNote = (Icon)CSDemo.Properties.Resources.ICON1;
-            m_IconEarth = (Icon)CSDemo.Properties.Resources.ICON2;
+            m_IconNote = CSDemo.Properties.Resources.ICON1;
+            m_IconEarth = CSDemo.Properties.Resources.ICON2;
 
             // Redrawing stays off while the grid is configured, then happens once at the end.
             grid1.AutoRedraw = false;
@@ -424,16 +424,16 @@ namespace CSDemo
                 // The 16-pixel icon plus a 2-pixel gap makes an 18-pixel block, centred together
                 // with the text. For a 100-pixel cell and 50-pixel text, (100 - 50 - 18) / 2 = 16,
                 // so the icon is at Left + 16 and the text at Left + 34.
-                int IconLeft = e.Bounds.Left + (e.Bounds.Width - GetTextWidth((IntPtr)e.hDC, grid1.Cell(e.Row, e.Col).Text.Clone().ToString()) - 18) / 2; 
+                int IconLeft = e.Bounds.Left + (e.Bounds.Width - GetTextWidth(e.hDC, grid1.Cell(e.Row, e.Col).Text) - 18) / 2; 
 
                 R.Left = IconLeft + 18; R.Top = e.Bounds.Top; R.Right = e.Bounds.Right; R.Bottom = e.Bounds.Bottom;
 
                 if (e.Col == 1)
-                    DrawIconEx((IntPtr)e.hDC, IconLeft, e.Bounds.Top + (e.Bounds.Height - 16) / 2, m_IconNote.Handle, 16, 16, 0, 0, DI_NORMAL);
+                    DrawIconEx(e.hDC, IconLeft, e.Bounds.Top + (e.Bounds.Height - 16) / 2, m_IconNote.Handle, 16, 16, 0, 0, DI_NORMAL);
                 else
-                    DrawIconEx((IntPtr)e.hDC, IconLeft, e.Bounds.Top + (e.Bounds.Height - 16) / 2, m_IconEarth.Handle, 16, 16, 0, 0, DI_NORMAL);
+                    DrawIconEx(e.hDC, IconLeft, e.Bounds.Top + (e.Bounds.Height - 16) / 2, m_IconEarth.Handle, 16, 16, 0, 0, DI_NORMAL);
 
-                DrawText((IntPtr)e.hDC, grid1.Cell(e.Row, e.Col).Text.Clone().ToString(), -1, ref R, DT_SINGLELINE | DT_VCENTER);
+                DrawText(e.hDC, grid1.Cell(e.Row, e.Col).Text, -1, ref R, DT_SINGLELINE | DT_VCENTER);
                 // Marking the event handled stops the grid from drawing the header text a second
                 // time over the icon.
                 e.Handled = true;
