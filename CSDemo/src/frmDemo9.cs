@@ -15,7 +15,7 @@ namespace CSDemo
 		private void frmDemo9_Load(System.Object sender, System.EventArgs e)
 		{
 			// Painting is turned off while the look, size and content are set, then turned back on
-			// with a Refresh at line 202, so the grid is drawn once instead of once per change.
+			// with a Refresh after the rows are filled, so the grid is drawn once, not per change.
 			grid1.AutoRedraw = false;
 			grid1.AutoScale = true;
 			grid1.BoldFixedCell = false;
