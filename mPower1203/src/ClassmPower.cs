@@ -364,44 +364,48 @@ namespace mPower1203
 			if (index < 0) return;
 			SerialPort serial = (SerialPort)sender;
 			List<byte> bytes = pending[index];
-			try
+			// .NET raises DataReceived on pool threads, several at once: one handler at a time reads and parses.
+			lock (receiveBuffer)
 			{
-				while (serial.IsOpen && serial.BytesToRead > 0)
+				try
 				{
-					int read = serial.Read(receiveBuffer, 0, Math.Min(receiveBuffer.Length, serial.BytesToRead));
-					for (int i = 0; i < read; i++) bytes.Add(receiveBuffer[i]);
+					while (serial.IsOpen && serial.BytesToRead > 0)
+					{
+						int read = serial.Read(receiveBuffer, 0, Math.Min(receiveBuffer.Length, serial.BytesToRead));
+						for (int i = 0; i < read; i++) bytes.Add(receiveBuffer[i]);
+					}
 				}
-			}
-			catch (Exception ex) when (ex is IOException || ex is InvalidOperationException || ex is TimeoutException)
-			{
-				return;
-			}
-			// Whole frames only: a bad head or checksum drops a byte and notes it.
-			while (bytes.Count >= 6)
-			{
-				if (bytes[0] != Head0 || bytes[1] != Head1)
+				catch (Exception ex) when (ex is IOException || ex is InvalidOperationException || ex is TimeoutException)
 				{
-					bytes.RemoveAt(0);
-					continue;
+					return;
 				}
-				int length = bytes[4];
-				if (bytes.Count < 6 + length) break;
-				byte sum = 0;
-				for (int i = 2; i < 5 + length; i++) sum += bytes[i];
-				if (sum != bytes[5 + length])
+				// Whole frames only: a bad head or checksum drops a byte and notes it.
+				while (bytes.Count >= 6)
 				{
-					MpowerDev[index].ErrCode = "bad frame dropped (checksum)";
-					bytes.RemoveAt(0);
-					continue;
-				}
-				byte command = bytes[3];
-				byte[] payload = bytes.GetRange(5, length).ToArray();
-				bytes.RemoveRange(0, 6 + length);
-				if (command == CmdSample) ParseData(index, payload, length);
-				else
-				{
-					MpowerDev[index].LastByte[0] = command;
-					Interlocked.Increment(ref MpowerDev[index].LastCnt);
+					if (bytes[0] != Head0 || bytes[1] != Head1)
+					{
+						bytes.RemoveAt(0);
+						continue;
+					}
+					int length = bytes[4];
+					if (bytes.Count < 6 + length) break;
+					byte sum = 0;
+					for (int i = 2; i < 5 + length; i++) sum += bytes[i];
+					if (sum != bytes[5 + length])
+					{
+						MpowerDev[index].ErrCode = "bad frame dropped (checksum)";
+						bytes.RemoveAt(0);
+						continue;
+					}
+					byte command = bytes[3];
+					byte[] payload = bytes.GetRange(5, length).ToArray();
+					bytes.RemoveRange(0, 6 + length);
+					if (command == CmdSample) ParseData(index, payload, length);
+					else
+					{
+						MpowerDev[index].LastByte[0] = command;
+						Interlocked.Increment(ref MpowerDev[index].LastCnt);
+					}
 				}
 			}
 		}
